@@ -1,0 +1,15 @@
+namespace EvnoTec.Private.Windows
+{
+    internal enum DragDropResult
+    {
+        None,
+
+        DropCanceled,
+
+        DropMoved,
+
+        DropCopied,
+
+        DropFloated,
+    }
+}

@@ -1,0 +1,10 @@
+namespace EvnoTec.Private.Windows
+{
+    internal interface IContentResolver
+    {
+        object ResolvedContent
+        {
+            get;
+        }
+    }
+}

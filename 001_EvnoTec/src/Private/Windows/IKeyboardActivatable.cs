@@ -1,0 +1,7 @@
+namespace EvnoTec.Private.Windows
+{
+    internal interface IKeyboardActivatable
+    {
+        void Activate();
+    }
+}

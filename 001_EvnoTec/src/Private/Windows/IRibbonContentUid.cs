@@ -1,0 +1,11 @@
+namespace EvnoTec.Private.Windows
+{
+    public interface IRibbonContentUid
+    {
+        string UID
+        {
+            get;
+            set;
+        }
+    }
+}

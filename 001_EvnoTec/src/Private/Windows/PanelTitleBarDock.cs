@@ -1,0 +1,9 @@
+namespace EvnoTec.Private.Windows
+{
+    internal enum PanelTitleBarDock
+    {
+        Bottom,
+        Left,
+        Right
+    }
+}

@@ -1,0 +1,13 @@
+namespace EvnoTec.Private.Windows
+{
+    public enum RibbonListButtonStyle
+    {
+        SplitButton,
+
+        ChecklistButton,
+
+        MenuButton,
+
+        RadioButtonGroup,
+    }
+}

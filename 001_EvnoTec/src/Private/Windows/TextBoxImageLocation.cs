@@ -1,0 +1,9 @@
+namespace EvnoTec.Private.Windows
+{
+    public enum TextBoxImageLocation
+    {
+        InsideLeft,
+
+        InsideRight
+    }
+}

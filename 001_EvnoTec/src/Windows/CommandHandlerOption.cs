@@ -1,0 +1,13 @@
+using System.Windows;
+
+namespace EvnoTec.Windows
+{
+    public enum CommandHandlerOption
+    {
+        CallCanExecuteOnlyForItemsInVisibleContainer,
+
+        CallCanExecuteForAllItems,
+
+        NeverCallCanExecute
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvnoTec.Windows
+{
+    public enum DocumentListType
+    {
+        RecentDocuments,
+
+        OpenDocuments
+    }
+}

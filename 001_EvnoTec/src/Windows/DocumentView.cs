@@ -1,0 +1,13 @@
+namespace EvnoTec.Windows
+{
+    public enum DocumentView
+    {
+        Icons,
+
+        Small,
+
+        Medium,
+
+        Large,
+    }
+}

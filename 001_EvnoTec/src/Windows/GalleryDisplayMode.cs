@@ -1,0 +1,16 @@
+using System.Windows.Threading;
+
+namespace EvnoTec.Windows
+{
+    [PublicApi]
+    public enum GalleryDisplayMode
+    {
+        Window,
+
+        ComboBox,
+
+        LargeButton,
+
+        StandardButton
+    }
+}

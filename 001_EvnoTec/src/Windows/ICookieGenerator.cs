@@ -1,0 +1,7 @@
+namespace EvnoTec.Windows
+{
+    public interface ICookieGenerator
+    {
+        string GenerateCookie(object obj);
+    }
+}

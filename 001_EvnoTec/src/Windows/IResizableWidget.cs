@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace EvnoTec.Windows
+{
+    internal interface IResizableWidget
+    {
+        double ResizableBoxWidth
+        {
+            get;
+        }
+    }
+}

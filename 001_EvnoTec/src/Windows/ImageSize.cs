@@ -1,0 +1,10 @@
+namespace EvnoTec.Windows
+{
+    [PublicApi]
+    public enum ImageSize
+    {
+        Standard,
+
+        Large
+    }
+}

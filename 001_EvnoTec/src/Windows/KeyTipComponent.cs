@@ -1,0 +1,13 @@
+namespace EvnoTec.Windows
+{
+    internal enum KeyTipComponent
+    {
+        Ribbon,
+
+        ApplicationMenu,
+
+        QuickAccessToolBar,
+
+        RibbonTabList
+    }
+}

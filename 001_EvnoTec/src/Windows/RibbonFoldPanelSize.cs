@@ -1,0 +1,12 @@
+namespace EvnoTec.Windows
+{
+    [PublicApi]
+    public enum RibbonFoldPanelSize
+    {
+        Small,
+
+        Medium,
+
+        Large
+    }
+}

@@ -1,0 +1,11 @@
+namespace EvnoTec.Windows
+{
+    internal enum RibbonItemEnumeratorOption
+    {
+        None,
+
+        MainPanelItems,
+
+        SlideOutPanelItems,
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace EvnoTec.Windows
+{
+    [PublicApi]
+    public enum RibbonItemSize
+    {
+        Standard,
+
+        Large
+    }
+}

@@ -1,0 +1,143 @@
+using System;
+using System.Xml.Serialization;
+
+namespace EvnoTec.ZaldeLix.Customization
+{
+    [XmlType]
+    internal class AcceleratorKeyCombo : ElementDataMgd
+    {
+        [XmlAttribute]
+        public string AcceleratorCharacter => this.Str["mAccelChar"];
+
+        [XmlAttribute]
+        public string VirtualCharacter => this.Str["mVirtualChar"];
+
+        [XmlAttribute]
+        public bool IsUseVirtual => this.Str["mVirtualChar"] != null;
+
+        [XmlAttribute]
+        public AcceleratorKey ModifierKey
+        {
+            get => this.ValueForAcceleratorKey["mAccKey"];
+            set => this.ValueForAcceleratorKey["mAccKey"] = value;
+        }
+
+        public AcceleratorKeyCombo(string keyStr)
+        {
+            string[] strArray = keyStr.Split(new char[] { '+' });
+            this.ValueForAcceleratorKey["mAccKey"] =
+              AcceleratorKeyCombo.FindModifierKey(keyStr);
+            string str = strArray[strArray.Length - 1].Trim();
+            if (1 < str.Length)
+                this.Str["mVirtualChar"] = str;
+            else
+                this.Str["mAccelChar"] = str;
+        }
+
+        public AcceleratorKeyCombo(
+          AcceleratorKey modifierKey,
+          string acceleratorCharacter,
+          string virtualCharacter)
+        {
+            this.ValueForAcceleratorKey["mAccKey"] = modifierKey;
+            this.Str["mAccelChar"] = acceleratorCharacter;
+            this.Str["mVirtualChar"] = virtualCharacter;
+        }
+
+        public AcceleratorKeyCombo(string modifierKey, string key, bool useVirtual)
+        {
+            if (string.IsNullOrEmpty(modifierKey))
+                this.ValueForAcceleratorKey["mAccKey"] = AcceleratorKey.NONE;
+            else
+                this.ValueForAcceleratorKey["mAccKey"] =
+                  AcceleratorKeyCombo.FindModifierKey(modifierKey);
+            if (useVirtual)
+                this.Str["mVirtualChar"] = key;
+            else
+                this.Str["mAccelChar"] = key;
+        }
+
+        public AcceleratorKeyCombo(AcceleratorKeyCombo keyCombo)
+        {
+            if (keyCombo == null)
+            {
+                this.Str["mAccelChar"] = "";
+                this.Str["mVirtualChar"] = null;
+                this.ValueForAcceleratorKey["mAccKey"] = AcceleratorKey.NONE;
+            }
+            else
+            {
+                this.Str["mAccelChar"] = keyCombo.AcceleratorCharacter;
+                this.Str["mVirtualChar"] = keyCombo.VirtualCharacter;
+                this.ValueForAcceleratorKey["mAccKey"] = keyCombo.ModifierKey;
+            }
+        }
+
+        internal static AcceleratorKey FindModifierKey(string keyIn)
+        {
+            if (string.IsNullOrEmpty(keyIn))
+                return AcceleratorKey.NONE;
+            string str1 = "";
+            string upper = keyIn.ToUpper();
+            string[] str2 = upper.Split(new char[] { '+' });
+            if (StringArrayUtilities.Contains(str2, AcceleratorKey.SHIFT.ToString(), true))
+                str1 += "SHIFT";
+            if (StringArrayUtilities.Contains(str2, AcceleratorKey.CTRL.ToString(), true))
+                str1 += "CTRL";
+            if (StringArrayUtilities.Contains(str2, AcceleratorKey.ALT.ToString(), true))
+                str1 += "ALT";
+            if (str1.Length <= 0)
+                return AcceleratorKey.NONE;
+            AcceleratorKey modifierKey = AcceleratorKey.NONE;
+            foreach (Enum enumValue in Enum.GetValues(typeof(AcceleratorKey)))
+            {
+                if (enumValue.ToString() == str1)
+                {
+                    modifierKey = (AcceleratorKey)enumValue;
+                    break;
+                }
+            }
+            return modifierKey;
+        }
+
+        internal static bool IsValidKey(string keys)
+        {
+            uint modifierCode = 0;
+            uint keyCode = 0;
+            return AcceleratorKeyCombo.ParseKeyCode(keys, ref modifierCode, ref keyCode) &&
+                   KeyClassifier.isValidAcceleratorKey(keyCode | modifierCode);
+        }
+
+        internal static bool ParseKeyCode(string keys, ref uint modifierCode, ref uint keyCode)
+        {
+            string[] strArray = keys.Split(new char[] { '+' });
+            AcceleratorKey num1 = AcceleratorKeyCombo.FindModifierKey(keys);
+            uint num2 = 0;
+            if (num1 == AcceleratorKey.CTRL || num1 == AcceleratorKey.CTRLALT || num1 == AcceleratorKey.SHIFTCTRL || num1 == AcceleratorKey.SHIFTCTRLALT)
+                num2 |= 131072U;
+            if (num1 == AcceleratorKey.ALT || num1 == AcceleratorKey.CTRLALT || num1 == AcceleratorKey.SHIFTALT || num1 == AcceleratorKey.SHIFTCTRLALT)
+                num2 |= 262144U;
+            if (num1 == AcceleratorKey.SHIFT || num1 == AcceleratorKey.SHIFTALT || num1 == AcceleratorKey.SHIFTCTRL || num1 == AcceleratorKey.SHIFTCTRLALT)
+                num2 |= 65536U;
+            modifierCode = num2;
+            string key = strArray[strArray.Length - 1].Trim();
+            uint num3 = KeyClassifier.ConvertOneKeyCode(key);
+            keyCode = num3;
+            return (int)num3 != 0;
+        }
+
+        public override string ToString()
+        {
+            string descriptionFromEnumValue = this.ModifierKey == AcceleratorKey.NONE ? "" : EnumDescConverter.GetEnumDescription(typeof(AcceleratorKey), (Enum)this.ModifierKey);
+            string str = this.IsUseVirtual ? this.VirtualCharacter : this.AcceleratorCharacter;
+            string empty = "";
+            if (!string.IsNullOrEmpty(descriptionFromEnumValue) && !string.IsNullOrEmpty(str))
+                empty = "+";
+            return descriptionFromEnumValue + empty + str;
+        }
+
+        public string AccKeys() => this.ModifierKey == AcceleratorKey.NONE ? "" : EnumDescConverter.GetEnumDescription(typeof(AcceleratorKey), (Enum)this.ModifierKey);
+        public string AccelChar() => this.Str["mAccelChar"];
+        public string VirtualChar() => this.Str["mVirtualChar"];
+    }
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Specialized;
+
+namespace EvnoTec.ZaldeLix.Customization
+{
+    public class AliasCollection : CustomizationCollection
+    {
+        public string this[int index]
+        {
+            get => (string)this.List[index];
+            set => this.List[index] = (object)value;
+        }
+
+        internal AliasCollection(CustomizationElement owner)
+          : base(owner)
+        {
+        }
+
+        internal AliasCollection(CustomizationElement owner, StringCollection aliases)
+          : base(owner)
+        {
+            if (aliases == null || aliases.Count <= 0)
+                return;
+            foreach (string @string in aliases)
+                this.List.Add((object)@string);
+        }
+
+        internal AliasCollection(CustomizationElement owner, AliasCollection aliases)
+          : base(owner)
+        {
+            if (aliases == null || aliases.Count <= 0)
+                return;
+            foreach (string alias in aliases)
+                this.List.Add((object)alias);
+        }
+
+        protected override void OnValidate(object value)
+        {
+            base.OnValidate(value);
+            if (!(value is string))
+                throw new System.InvalidCastException("Invalid type.");
+        }
+
+        public void Add(string alias)
+        {
+            if (!this.CustomizationSection.IsParsing && this.Contains(alias))
+                return;
+            this.OnInsert(this.List.Count, (object)alias);
+            this.List.Add((object)alias);
+        }
+
+        public void Add(string alias, string insertBefore)
+        {
+            if (alias == null || this.IndexOf(alias) >= 0)
+                return;
+            int index1 = this.IndexOf(insertBefore);
+            if (index1 == -1)
+                this.List.Add((object)alias);
+            else
+                this.List.Insert(index1, (object)alias);
+        }
+
+        public bool Contains(string alias) => this.IndexOf(alias) > -1;
+
+        public override int IndexOf(string alias)
+        {
+            if (string.IsNullOrEmpty(alias))
+                return -1;
+            for (int index = 0; index < this.List.Count; ++index)
+            {
+                string a = this.List[index] as string;
+                if (Util.IsEqualNoCase(a, alias))
+                    return index;
+            }
+            return -1;
+        }
+
+        public void Insert(int index, string alias)
+        {
+            foreach (string strB in this.List)
+            {
+                if (Util.IsEqualNoCase(strB, alias))
+                    return;
+            }
+            this.List.Insert(index, (object)alias);
+        }
+
+        public void Remove(int index) => this.List.RemoveAt(index);
+
+        public void Remove(string alias)
+        {
+            int index = this.IndexOf(alias);
+            if (index <= -1)
+                return;
+            this.List.RemoveAt(index);
+        }
+
+        public void CopyTo(string[] array, int index) => this.List.CopyTo((System.Array)array, index);
+
+        public void Replace(string newAlias, string oldAlias)
+        {
+            int index = this.IndexOf(oldAlias);
+            if (index < 0)
+                return;
+            this.List[index] = (object)newAlias;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvnoTec.ZaldeLix.Diagnostics
+{
+    public static class PERF_PROVIDER_AUTOCAD
+    {
+    }
+}

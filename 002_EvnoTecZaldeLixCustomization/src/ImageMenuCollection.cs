@@ -1,0 +1,166 @@
+using System;
+using System.Collections;
+
+namespace EvnoTec.ZaldeLix.Customization
+{
+	public class ImageMenuCollection : MenuGroupItemsCollection
+	{
+		public new ImageMenu this[int index]
+		{
+			get
+			{
+				return (ImageMenu)base.List[index];
+			}
+			set
+			{
+				base.List[index] = value;
+			}
+		}
+
+		internal ImageMenuCollection(MenuGroup owner)
+			: base(owner)
+		{
+		}
+
+		internal override void PostProcessCollection(MenuGroup owner)
+		{
+			base.PostProcessCollection(owner);
+			foreach (ImageMenu item in (IEnumerable)base.List)
+			{
+				item.PostProcess(owner);
+			}
+		}
+
+		public void Add(ImageMenu dbImageMenu)
+		{
+			base.List.Add(dbImageMenu);
+		}
+
+		public bool Contains(ImageMenu value)
+		{
+			return base.List.Contains(value);
+		}
+
+		public void Insert(int index, ImageMenu value)
+		{
+			base.List.Insert(index, value);
+		}
+
+		public int IndexOf(ImageMenu value)
+		{
+			return base.List.IndexOf(value);
+		}
+
+		public void Remove(int index)
+		{
+			base.List.RemoveAt(index);
+		}
+
+		public void Remove(ImageMenu element)
+		{
+			if (base.List.Contains(element))
+			{
+				base.List.Remove(element);
+			}
+		}
+
+		public void CopyTo(ImageMenu[] array, int index)
+		{
+			base.List.CopyTo(array, index);
+		}
+
+		public override CustomizationElement Clone(CustomizationElement source, CustomizationElement insertBefore, ref ContainerCloneAction action)
+		{
+			ImageMenu imageMenu = source as ImageMenu;
+			ImageMenu imageMenu2 = insertBefore as ImageMenu;
+			if (imageMenu == null)
+			{
+				throw new InvalidCastException("Invalid type.");
+			}
+			return Clone(imageMenu, imageMenu2, ref action);
+		}
+
+		public ImageMenu Clone(ImageMenu sourceImageMenu, ImageMenu insertBefore, ref ContainerCloneAction cAction)
+		{
+			int index = -1;
+			if (insertBefore != null)
+			{
+				index = IndexOf(insertBefore);
+			}
+			bool flag = true;
+			string dialogTitle = sourceImageMenu.DialogTitle;
+			foreach (object item in (IEnumerable)this)
+			{
+				if (dialogTitle == (item as ImageMenu)?.DialogTitle)
+				{
+					flag = false;
+					break;
+				}
+			}
+			string text = sourceImageMenu.DialogTitle;
+			ImageMenu imageMenu = null;
+			if (flag)
+			{
+				imageMenu = new ImageMenu(sourceImageMenu, base.Owner, index);
+				imageMenu.DialogTitle = text;
+			}
+			else
+			{
+				switch (cAction)
+				{
+				case ContainerCloneAction.Rename:
+				{
+					dialogTitle = LocalDbCuiResources.GetString("ID_MENU0048") + " " + dialogTitle;
+					long num = 1L;
+					while (!flag)
+					{
+						text = dialogTitle + num;
+						flag = true;
+						foreach (object item2 in (IEnumerable)this)
+						{
+							if (text == (item2 as ImageMenu)?.DialogTitle)
+							{
+								flag = false;
+								break;
+							}
+						}
+						num++;
+					}
+					imageMenu = new ImageMenu(sourceImageMenu, base.Owner, index);
+					imageMenu.DialogTitle = text;
+					break;
+				}
+				case ContainerCloneAction.Replace:
+				{
+					foreach (object item3 in (IEnumerable)this)
+					{
+						ImageMenu imageMenu2 = item3 as ImageMenu;
+						if (text == imageMenu2?.DialogTitle)
+						{
+							imageMenu = imageMenu2;
+							break;
+						}
+					}
+					if (imageMenu == null)
+					{
+						throw new ArgumentNullException();
+					}
+					imageMenu.Replace(sourceImageMenu);
+					break;
+				}
+				case ContainerCloneAction.Check:
+					throw new DuplicateContainerException();
+				}
+			}
+			if (imageMenu == null)
+			{
+				return imageMenu;
+			}
+			foreach (ImageMenuItem imageMenuItem in sourceImageMenu.ImageMenuItems)
+			{
+				imageMenu.ImageMenuItems.Clone(imageMenuItem, null);
+			}
+			return imageMenu;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using EvnoTec.ZaldeLix.Runtime;
+
+namespace EvnoTec.ZaldeLix.Customization
+{
+    internal class LocalDbCuiResources
+    {
+        public static string GetString(string id)
+        {
+            return Util.HostService?.GetString(id);
+        }
+    }
+}

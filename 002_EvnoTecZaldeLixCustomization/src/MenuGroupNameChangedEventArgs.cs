@@ -1,0 +1,22 @@
+namespace EvnoTec.ZaldeLix.Customization
+{
+	public sealed class MenuGroupNameChangedEventArgs : EventArgsDataMgd
+	{
+		public string OldName
+		{
+			get
+			{
+				return (string)base.Str["mOldName"];
+			}
+			set
+			{
+				base.Str["mOldName"] = value;
+			}
+		}
+
+		public MenuGroupNameChangedEventArgs(string oldName)
+		{
+			this.OldName = oldName;
+		}
+	}
+}

@@ -1,0 +1,13 @@
+#pragma warning disable 1591
+
+namespace EvnoTec.ZaldeLix.Customization
+{
+    public enum UpdateType
+    {
+        None,
+
+        New,
+
+        Modified,
+    }
+}

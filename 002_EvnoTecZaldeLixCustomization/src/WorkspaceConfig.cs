@@ -1,0 +1,129 @@
+using System;
+using System.Collections;
+using System.Xml.Serialization;
+
+namespace EvnoTec.ZaldeLix.Customization
+{
+	[XmlType]
+	class WorkspaceConfig : CustomizationElement, IComparer
+	{
+		internal XlateString SerializedName
+		{
+			get
+			{
+				return (XlateString)ValueForXlateString["mWorkSpaceConfigName"];
+			}
+			set
+			{
+				ValueForXlateString["mWorkSpaceConfigName"] = value;
+			}
+
+		}
+
+		[XmlIgnore]
+		public string Name
+		{
+			get
+			{
+				return XlateString.ToString(((XlateString)ValueForXlateString["mWorkSpaceConfigName"]));
+			}
+			set
+			{
+				if (Name == value)
+					return;
+
+				ValueForXlateString["mWorkSpaceConfigName"] =
+						XlateString.Assign(this, ((XlateString)ValueForXlateString["mWorkSpaceConfigName"]), value);
+
+				UpdateRevision();
+			}
+		}
+
+		[XmlAttribute]
+		public bool Display
+		{
+			get
+			{
+				return (bool)ValueForBoolean["mWorkspaceConfigDisplay"];
+			}
+			set
+			{
+				if (((bool)ValueForBoolean["mWorkspaceConfigDisplay"]) == value)
+					return;
+
+				ValueForBoolean["mWorkspaceConfigDisplay"] = value;
+
+				UpdateRevision();
+			}
+		}
+
+		[XmlAttribute]
+		public bool MyWorkspace
+		{
+			get
+			{
+				return (bool)ValueForBoolean["mMyWorkspace"];
+			}
+			set
+			{
+				if (((bool)ValueForBoolean["mMyWorkspace"]) == value)
+					return;
+
+				ValueForBoolean["mMyWorkspace"] = value;
+
+				UpdateRevision();
+			}
+		}
+
+		#region Constructors
+
+		public WorkspaceConfig() : base(null)
+		{
+		}
+
+		public WorkspaceConfig(HeaderSection parent) : base(parent)
+		{
+			ValueForBoolean["mWorkspaceConfigDisplay"] = false;
+			ValueForBoolean["mMyWorkspace"] = false;
+		}
+
+		public WorkspaceConfig(HeaderSection parent, string name, bool display, bool myWSFlag) : base(parent)
+		{
+			Name = name;
+			ValueForBoolean["mWorkspaceConfigDisplay"] = display;
+			ValueForBoolean["mMyWorkspace"] = myWSFlag;
+		}
+		#endregion
+
+		public int Compare(Object obj1, Object obj2)
+		{
+			WorkspaceConfig wconfigObj = (WorkspaceConfig)obj1;
+			WorkspaceConfig wconfigObj2 = (WorkspaceConfig)obj2;
+			Object obj = wconfigObj?.Name.CompareTo(wconfigObj2?.Name);
+			if (obj != null)
+				return Convert.ToInt32(obj);
+			else
+				return -1;
+		}
+
+		#region Postprocessing
+
+		internal override void PostProcess(ElementBase parent)
+		{
+			base.PostProcess((HeaderSection)parent);
+
+			UIDTable UT = (UIDTable)CustomizationSection.UIDTable;
+			//Tell the uidtable about how we are referencing this workspace configuration name
+			UT.PostProcessXlateString(ValueForXlateString["mWorkSpaceConfigName"]);
+
+		}
+		#endregion
+
+		#region UID
+		internal override string GetUIDPrefix()
+		{
+			return "ID_WSCFG" + UserPrefix();
+		}
+		#endregion
+	}
+}
