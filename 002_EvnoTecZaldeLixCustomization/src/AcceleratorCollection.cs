@@ -44,14 +44,14 @@ namespace EvnoTec.ZaldeLix.Customization
 
         protected override void OnRemoveComplete(int idx, object obj)
         {
-            if (!this.CustomizationSection.IsParsing)
+            if (!CustomizationSection.IsParsing)
                 this.OnModified();
             this.RemoveReferences(obj);
         }
 
         protected override void RemoveReferences(object obj)
         {
-            if (!this.CustomizationSection.IsParsing)
+            if (!CustomizationSection.IsParsing)
                 base.RemoveReferences(obj);
             CustomizationElement customizationElement = obj as CustomizationElement;
             if (!(obj is IReference reference))
@@ -68,7 +68,7 @@ namespace EvnoTec.ZaldeLix.Customization
 
         protected override void OnInsertComplete(int idx, object obj)
         {
-            if (this.CustomizationSection.IsParsing)
+            if (CustomizationSection.IsParsing)
                 return;
             base.OnInsertComplete(idx, obj);
             if (this.Owner == null)

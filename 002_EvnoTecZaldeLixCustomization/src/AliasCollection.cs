@@ -43,7 +43,7 @@ namespace EvnoTec.ZaldeLix.Customization
 
         public void Add(string alias)
         {
-            if (!this.CustomizationSection.IsParsing && this.Contains(alias))
+            if (!CustomizationSection.IsParsing && this.Contains(alias))
                 return;
             this.OnInsert(this.List.Count, (object)alias);
             this.List.Add((object)alias);

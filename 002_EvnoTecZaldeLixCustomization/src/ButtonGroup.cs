@@ -68,7 +68,7 @@ namespace EvnoTec.ZaldeLix.Customization
         {
             this.ValueForAliasCollection["mButtonGroupAliases"] = new AliasCollection(this, aliasList);
             this.ButtonItems = new ButtonItemCollection(this);
-            if (prefix == BUTTONPREFIX.DIGITIZER)
+            if (prefix == BUTTONPREFIX.BUTTONS)
             {
                 if (parent?.DigitizerButtons == null)
                     return;
@@ -105,7 +105,7 @@ namespace EvnoTec.ZaldeLix.Customization
             this.ValueForAliasCollection["mButtonGroupAliases"] = new AliasCollection(this, source.Aliases);
             switch (prefix)
             {
-                case BUTTONPREFIX.DIGITIZER:
+                case BUTTONPREFIX.BUTTONS:
                     if (parent?.DigitizerButtons == null)
                         return;
                     if (this.ValueForAliasCollection["mButtonGroupAliases"].Count == 0)

@@ -19,7 +19,7 @@ namespace EvnoTec.ZaldeLix.Customization
             {
                 switch (this.ValueForBUTTONPREFIX["mPrefix"])
                 {
-                    case BUTTONPREFIX.DIGITIZER:
+                    case BUTTONPREFIX.BUTTONS:
                         return "ALTERNATE BUTTONS";
                     case BUTTONPREFIX.AUX:
                         return "ALTERNATE AUX";
@@ -55,7 +55,7 @@ namespace EvnoTec.ZaldeLix.Customization
 
         public void Add(ButtonGroup buttonGroup)
         {
-            if (!this.CustomizationSection.IsParsing && this.Contains(buttonGroup))
+            if (!CustomizationSection.IsParsing && this.Contains(buttonGroup))
                 return;
             this.List.Add((object)buttonGroup);
         }

@@ -183,7 +183,7 @@ public class EnumDescConverterToolbarControlType : EnumDescConverter
 			for (int i = 0; i < values.Length; i++)
 			{
 				ControlType item = (ControlType)values.GetValue(i);
-				if (item > ControlType.None && item < ControlType.DropDownCombo)
+				if (item > ControlType.None && item < ControlType.CustomControl)
 				{
 					list.Add(item);
 				}

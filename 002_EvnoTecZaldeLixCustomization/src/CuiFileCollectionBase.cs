@@ -1,5 +1,4 @@
 using System;
-using EvnoTec.ZaldeLix.Customization.ApplicationInterop;
 
 namespace EvnoTec.ZaldeLix.Customization
 {

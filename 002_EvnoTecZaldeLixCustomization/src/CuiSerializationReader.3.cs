@@ -3,7 +3,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using CUIParser = EvnoTec.ZaldeLix.Customization.CustomizationSection.CUIParser;
+using CUIParser = EvnoTec.ZaldeLix.Customization.CUIParser;
 
 namespace EvnoTec.ZaldeLix.Customization
 {
@@ -383,7 +383,7 @@ namespace EvnoTec.ZaldeLix.Customization
                 {
                     if (!done[0] && (object)Reader.LocalName == (object)Revision)
                     {
-                        if (CustomizationSection.CUIParser.CurrentFileVersion < PostRioFileVer)
+                        if (CUIParser.CurrentFileVersion < PostRioFileVer)
                         {
                             obj.SerializedRevision = LoadRevision(false, true);
                             done[0] = true;
@@ -644,7 +644,7 @@ namespace EvnoTec.ZaldeLix.Customization
                 {
                     if (!done[0] && (object)Reader.LocalName == (object)Revision)
                     {
-                        if (CustomizationSection.CUIParser.CurrentFileVersion < PostRioFileVer)
+                        if (CUIParser.CurrentFileVersion < PostRioFileVer)
                         {
                             obj.SerializedRevision = LoadRevision(false, true);
                             done[0] = true;
@@ -814,7 +814,7 @@ namespace EvnoTec.ZaldeLix.Customization
                 {
                     if (!done[0] && (object)Reader.LocalName == (object)Revision)
                     {
-                        if (CustomizationSection.CUIParser.CurrentFileVersion < PostRioFileVer)
+                        if (CUIParser.CurrentFileVersion < PostRioFileVer)
                         {
                             obj.SerializedRevision = LoadRevision(false, true);
                             done[0] = true;

@@ -1,4 +1,3 @@
-using EvnoTec.ZaldeLix.RibbonControl;
 using System;
 using System.Xml;
 using System.Xml.Serialization;

@@ -5,9 +5,6 @@ using System.Windows;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Windows.Interop;
-using Autodesk.AutoCAD.PlottingSystem;
-using Autodesk.AutoCAD.Ribbon;
-using Autodesk.AutoCAD.Runtime;
 using System.Windows.Controls;
 
 
@@ -424,7 +421,7 @@ namespace EvnoTec.ZaldeLix.Customization
             Revision serializedRevisionOfcuilegRibbonCommandButtonObj = null;
             bool bShowText = false;
             RibbonItemSize ribbonItemSize = RibbonItemSize.Standard;
-            System.Windows.Controls.Orientation controlOrientation = System.Windows.Controls.Orientation.Horizontal;
+            Orientation controlOrientation = Orientation.Horizontal;
             while (Reader.MoveToNextAttribute())
             {
                 if (!readAttrs_cuilegRibbonCommandButtonObj[1] && Reader.LocalName == UIDName && Reader.NamespaceURI == Item)
@@ -584,14 +581,14 @@ namespace EvnoTec.ZaldeLix.Customization
             }
         }
 
-        private System.Windows.Controls.Orientation LoadControlOrientation(string sText)
+        private Orientation LoadControlOrientation(string sText)
         {
             if (string.Compare(sText, "Horizontal", true) == 0)
-                return System.Windows.Controls.Orientation.Horizontal;
+                return Orientation.Horizontal;
             else if (string.Compare(sText, "Vertical", true) == 0)
-                return System.Windows.Controls.Orientation.Vertical;
+                return Orientation.Vertical;
             else
-                return System.Windows.Controls.Orientation.Horizontal;
+                return Orientation.Horizontal;
         }
 
         private RibbonSeparator LoadLegacyRibbonSeparator(string name, bool bCanNull, bool bCheckXsi, MenuGroup dbMenuGroup)
@@ -902,7 +899,7 @@ namespace EvnoTec.ZaldeLix.Customization
             string strListStyle = "";
             string buttonStyle = "";
             bool bShowText = false;
-            System.Windows.Controls.Orientation controlOrientation = System.Windows.Controls.Orientation.Horizontal;
+            Orientation controlOrientation = Orientation.Horizontal;
             RibbonSplitButton cuilegRibbonSplitButtonObj = new RibbonSplitButton();
             Boolean[] readAttrs_cuilegRibbonSplitButtonObj = new Boolean[17];
             Revision serializedRevisionOfcuilegRibbonSplitButtonObj = null;

@@ -1813,6 +1813,7 @@ namespace EvnoTec.ZaldeLix.Customization
                             tabsAddedOrMerged.Add(newTabRef);
                             break;
                         case TabWorkspaceBehavior.MergeOrAddTab:
+                            {
                             //
                             // Try to merge content into matching aliased tabs.
                             // If no match found, then add.
@@ -1831,6 +1832,7 @@ namespace EvnoTec.ZaldeLix.Customization
                                 tabsAddedOrMerged.Add(newTabRef);
                             }
                             break;
+                            }
                         case TabWorkspaceBehavior.MergeTabOnly:
                             {
                                 //

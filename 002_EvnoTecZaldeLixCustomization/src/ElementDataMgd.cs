@@ -29,6 +29,7 @@ namespace EvnoTec.ZaldeLix.Customization
             {
                 mFieldDict = new Dictionary<string, string>();
             }
+            public string this[int key] { get => this[key.ToString()]; set => this[key.ToString()] = value; }
             public string this[string key]
             {
                 get
@@ -103,6 +104,7 @@ namespace EvnoTec.ZaldeLix.Customization
             {
                 mInt32Dict = new Dictionary<string, int>();
             }
+            public int this[int key] { get => this[key.ToString()]; set => this[key.ToString()] = value; }
             public int this[string key]
             {
                 get
@@ -621,6 +623,7 @@ namespace EvnoTec.ZaldeLix.Customization
             {
                 mDict = new Dictionary<string, XlateString>();
             }
+            public XlateString this[int key] { get => this[key.ToString()]; set => this[key.ToString()] = value; }
             public XlateString this[string key]
             {
                 get
@@ -2027,6 +2030,7 @@ namespace EvnoTec.ZaldeLix.Customization
             {
                 mDict = new Dictionary<string, QuickAccessToolbarOrientation>();
             }
+            public QuickAccessToolbarOrientation this[int key] { get => this[key.ToString()]; set => this[key.ToString()] = value; }
             public QuickAccessToolbarOrientation this[string key]
             {
                 get
@@ -3063,6 +3067,7 @@ namespace EvnoTec.ZaldeLix.Customization
             {
                 mDict = new Dictionary<string, OnOffIgnoreToggle>();
             }
+            public OnOffIgnoreToggle this[int key] { get => this[key.ToString()]; set => this[key.ToString()] = value; }
             public OnOffIgnoreToggle this[string key]
             {
                 get
@@ -3285,6 +3290,7 @@ namespace EvnoTec.ZaldeLix.Customization
             {
                 mDict = new Dictionary<string, YesNoIgnoreToggle>();
             }
+            public YesNoIgnoreToggle this[int key] { get => this[key.ToString()]; set => this[key.ToString()] = value; }
             public YesNoIgnoreToggle this[string key]
             {
                 get
@@ -3322,6 +3328,7 @@ namespace EvnoTec.ZaldeLix.Customization
             {
                 mDict = new Dictionary<string, DockedFloatingIgnoreToggle>();
             }
+            public DockedFloatingIgnoreToggle this[int key] { get => this[key.ToString()]; set => this[key.ToString()] = value; }
             public DockedFloatingIgnoreToggle this[string key]
             {
                 get
@@ -3359,13 +3366,14 @@ namespace EvnoTec.ZaldeLix.Customization
             {
                 mDict = new Dictionary<string, DockableWindowOrient>();
             }
+            public DockableWindowOrient this[int key] { get => this[key.ToString()]; set => this[key.ToString()] = value; }
             public DockableWindowOrient this[string key]
             {
                 get
                 {
                     if (!mDict.ContainsKey(key))
                     {
-                        mDict[key] = DockableWindowOrient.Down;// = 0
+                        mDict[key] = default(DockableWindowOrient);// = 0
                     }
 
                     return mDict[key];

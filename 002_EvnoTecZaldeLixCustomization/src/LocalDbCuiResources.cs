@@ -1,4 +1,3 @@
-using EvnoTec.ZaldeLix.Runtime;
 
 namespace EvnoTec.ZaldeLix.Customization
 {

@@ -3,8 +3,6 @@ using System.Xml.Serialization;
 using System.Collections.Specialized;
 using System.Windows.Media;
 using System.Drawing;
-using EvnoTec.ZaldeLix.DatabaseServices;
-using Autodesk.AutoCAD.Customization.Serialization;
 
 namespace EvnoTec.ZaldeLix.Customization
 {

@@ -1,5 +1,4 @@
 using System.Collections;
-using EvnoTec.ZaldeLix.DatabaseServices;
 
 namespace EvnoTec.ZaldeLix.Customization
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Autodesk.AutoCAD.Customization.Serialization;
 
 namespace EvnoTec.ZaldeLix.Customization
 {

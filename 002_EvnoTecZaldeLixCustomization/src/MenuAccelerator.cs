@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Serialization;
 
-using EvnoTec.ZaldeLix.DatabaseServices;
-using Autodesk.AutoCAD.Customization.Serialization;
 
 namespace EvnoTec.ZaldeLix.Customization {
 

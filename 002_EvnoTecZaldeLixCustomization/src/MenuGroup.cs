@@ -3,7 +3,6 @@ using System.Collections.Specialized;
 using System.Collections;
 using System.Xml.Serialization;
 
-using EvnoTec.ZaldeLix.Customization._Internal;
 
 namespace EvnoTec.ZaldeLix.Customization
 {
@@ -668,7 +667,7 @@ namespace EvnoTec.ZaldeLix.Customization
             {
                 CustomizationElement tmp = null;
 
-                CUIFile cuiFile = Owner.GetCUI();
+                CustWrap cuiFile = Owner.GetCUI();
                 if (cuiFile != null)
                 {
                     tmp = cuiFile.getMenuObj(customEl.ElementID) as CustomizationElement;

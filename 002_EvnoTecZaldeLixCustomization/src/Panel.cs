@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
-using EvnoTec.ZaldeLix.Internal.Customization;
 
 namespace EvnoTec.ZaldeLix.Customization
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Specialized;
 using System.Text;
-using EvnoTec.ZaldeLix.Internal.Customization;
 
 namespace EvnoTec.ZaldeLix.Customization
 {
@@ -230,7 +229,7 @@ namespace EvnoTec.ZaldeLix.Customization
                     // now set our one, unique, alias
                     clone.Aliases?.Add(cloneAlias);
                 }
-                else if (action == ContainerCloneAction.Update)
+                else if (action == ContainerCloneAction.Replace)
                 {
                     if (clone == null)
                     {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using EvnoTec.ZaldeLix.Internal.Customization;
 
 namespace EvnoTec.ZaldeLix.Customization
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using EvnoTec.ZaldeLix.Internal.Customization;
 
 namespace EvnoTec.ZaldeLix.Customization
 {

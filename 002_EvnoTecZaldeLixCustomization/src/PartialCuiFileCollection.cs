@@ -1,6 +1,5 @@
 using System.IO;
 using System.Xml.Serialization;
-using EvnoTec.ZaldeLix.Internal.Customization;
 
 namespace EvnoTec.ZaldeLix.Customization
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Specialized;
 using System.Xml;
 using System.Xml.Serialization;
-using EvnoTec.ZaldeLix.Internal.Customization;
-using EvnoTec.ZaldeLix.Windows;
 
 namespace EvnoTec.ZaldeLix.Customization
 {

@@ -284,7 +284,7 @@ namespace EvnoTec.ZaldeLix.Customization
                     // since the new toolpanel now has a new name, add an alias for it
                     f.Aliases?.Add(alias1);
                 }
-                else if (action == ContainerCloneAction.Merge)
+                else if (action == ContainerCloneAction.Replace)
                 {
                     //find the local toolpanel
                     if (f == null)

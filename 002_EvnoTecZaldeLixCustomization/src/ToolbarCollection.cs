@@ -215,7 +215,7 @@ namespace EvnoTec.ZaldeLix.Customization
 					}
 				}
 				// overwrite toolbar
-				else if( action == ContainerCloneAction.Overwrite )
+				else if( action == ContainerCloneAction.Replace )
 				{
 					if( newToolbar == null )
 						newToolbar = FindToolbarWithName( sourceToolbar.Name.ToString() );
@@ -274,7 +274,7 @@ namespace EvnoTec.ZaldeLix.Customization
 				if( action == ContainerCloneAction.Check )
 					throw new DuplicateContainerException( null );
 				// overwrite element
-				else if( action == ContainerCloneAction.Overwrite )
+				else if( action == ContainerCloneAction.Replace )
 				{
 					Toolbar newToolbar = FindToolbarWithName( sourceMenu.DisplayName );
 					// clear fields

@@ -1,6 +1,5 @@
 namespace EvnoTec.ZaldeLix.Customization
 {
-    using EvnoTec.ZaldeLix.DatabaseServices;
     using System;
     using System.Collections;
     using System.Globalization;

@@ -9,6 +9,10 @@ namespace EvnoTec.ZaldeLix.Customization
     [XmlType]
     public class Workspace : CustomizationElement
     {
+        internal enum DockWndProperty { mWorkspaceDockableWindowName, mDockFloat, mOrientation, mAllowDock, mAutoHide, mUseTransparency, mTransparencyAmount, mWorkspaceDockableWindowDisplay, mWorkspaceDockableWindowXVal, mWorkspaceDockableWindowYVal, mWorkspaceDockableWindowWidth, mWorkspaceDockableWindowHeight, mWorkspaceDockableWindowDockXVal, mWorkspaceDockableWindowDockYVal, mWorkspaceDockableWindowDockWidth, mWorkspaceDockableWindowDockheight, mAnchorPosition, mCommandName, mCommandPosition, mClassName, mDefaultGroup }
+
+        internal enum WsQATProperty { mMenuGroupName, mpUID, mWorkSpaceQatOrientation }
+
         public WorkspacePopMenuCollection WorkspacePopMenus
         {
             get
@@ -126,13 +130,13 @@ namespace EvnoTec.ZaldeLix.Customization
                 {
                     if (value.WorkspaceTabs != null)
                     {
-                        foreach (var wsribbonTabSourceReference in value.WorkspaceTabs)
+                        foreach (WSRibbonTabSourceReference wsribbonTabSourceReference in value.WorkspaceTabs)
                         {
                             if (wsribbonTabSourceReference?.Panels == null)
                             {
                                 continue;
                             }
-                            foreach (var wsribbonPanelSourceReference in wsribbonTabSourceReference.Panels)
+                            foreach (WSRibbonPanelSourceReference wsribbonPanelSourceReference in wsribbonTabSourceReference.Panels)
                             {
                                 wsribbonPanelSourceReference?.NullifyUID();
                             }

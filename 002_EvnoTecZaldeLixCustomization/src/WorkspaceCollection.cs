@@ -250,7 +250,7 @@ namespace EvnoTec.ZaldeLix.Customization
 			CloneWorkspaceRibbon(sourceWorkspace, newWorkspace);
 			CloneWorkspaceQAT(sourceWorkspace, newWorkspace);
 			CloneWorkspaceProperties(sourceWorkspace, newWorkspace);
-			WorkspaceConfig wsConfig = Owner?.GetCUI()?.UpdateWorkspaceConfig(newWorkspace.Name, true, false);
+			bool? wsConfig = Owner?.GetCUI()?.UpdateWorkspaceConfig(newWorkspace.Name, true, false);
 
 			Owner?.CustomizationSection?.SetWorkspacesAreModified();
 			return newWorkspace;
@@ -562,7 +562,7 @@ namespace EvnoTec.ZaldeLix.Customization
 						continue;
 					//Find the target source's cloned version
 					RibbonTabSource targetTabSource = null;
-					foreach (var alias in sourceTabSource.Aliases)
+					foreach (string alias in sourceTabSource.Aliases)
 					{
 						var tempTabSource = Owner.CustomizationSection.MenuGroup.RibbonRoot.FindTabWithAlias(alias);
 						if (tempTabSource?.Items != null)

@@ -3,17 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using EvnoTec.ZaldeLix.Colors;
-using EvnoTec.ZaldeLix.DatabaseServices;
-using EvnoTec.ZaldeLix.DatabaseServices.Filters;
-using EvnoTec.ZaldeLix.DataLinks;
-using EvnoTec.ZaldeLix.Geometry;
-using EvnoTec.ZaldeLix.Internal;
-using EvnoTec.ZaldeLix.Runtime;
-using EvnoTec.ZaldeLix.Windows;
-using BelvoZa.Customize.Internal;
-using EvnoTec.ZaldeLix.EditorInput;
-using EvnoTec.ZaldeLix.Internal.InfoCenter;
 using System.Xml.Schema;
 using System.Windows;
 namespace EvnoTec.ZaldeLix.Customization
@@ -558,13 +547,13 @@ namespace EvnoTec.ZaldeLix.Customization
         {
             base.PostProcess((Workspace)dbWs);
 
-           BelvoZa.Customize.Internal.UIDTable uidTable = CustomizationSection?.UIDTable;
+           UIDTable uidTable = CustomizationSection?.UIDTable;
 
             uidTable?.PostProcessXlateString
                   (ValueForXlateString[(int)Workspace.DockWndProperty.mWorkspaceDockableWindowName]);
         }
 
-        public override void FillPropertyBag(EvnoTec.ZaldeLix.Windows.Data.IPropertyBag propBag)
+        public override void FillPropertyBag(IPropertyBag propBag)
         {
             if (propBag == null)
             {
@@ -1188,7 +1177,7 @@ namespace EvnoTec.ZaldeLix.Customization
         {
             return new WorkspaceQuickAccessToolbar { MenuGroup = MenuGroup, ToolbarId = ToolbarId };
         }
-        public override void FillPropertyBag(EvnoTec.ZaldeLix.Windows.Data.IPropertyBag propBag)
+        public override void FillPropertyBag(IPropertyBag propBag)
         {
             if (propBag != null)
             {

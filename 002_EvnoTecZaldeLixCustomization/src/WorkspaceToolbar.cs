@@ -3,30 +3,6 @@ using System.Xml.Serialization;
 
 namespace EvnoTec.ZaldeLix.Customization
 {
-    /// <exclude/>
-    public class WSToolbarChangedEventArgs : EventArgs
-    {
-        private WorkspaceToolbar _mWorkspaceToolbar;
-
-        /// <exclude/>
-        public WorkspaceToolbar WorkspaceToolbar
-        {
-            get
-            {
-                return _mWorkspaceToolbar;
-            }
-        }
-
-        /// <exclude/>
-        public WSToolbarChangedEventArgs(WorkspaceToolbar wsToolbar)
-        {
-            _mWorkspaceToolbar = wsToolbar;
-        }
-    }
-
-    /// <exclude/>
-    public delegate void WSToolbarChangedEventHandler(object sender, WSToolbarChangedEventArgs e);
-
     /// <summary>
     /// This class Stores the toolbar attributes for a toolbar in a Worksapce.
     /// </summary>

@@ -242,7 +242,7 @@ namespace EvnoTec.ZaldeLix.Customization
 
                     if (this.MenuMacroReference != null)
                     {
-                        string sMicroID = (value != RibbonButtonStyle.LargeWithVerticalText &&
+                        string sMicroID = (value != RibbonButtonStyle.LargeWithText &&
                             value != RibbonButtonStyle.LargeWithHorizontalText) ?
                             this.MenuMacroReference.macro.SmallImage : this.MenuMacroReference.macro.LargeImage;
                         if (this.ImageUpdated != null)
