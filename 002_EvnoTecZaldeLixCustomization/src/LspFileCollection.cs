@@ -20,6 +20,13 @@ namespace EvnoTec.ZaldeLix.Customization
             this.Owner = owner;
         }
 
+        protected override void OnModified()
+        {
+            base.OnModified();
+            if (!CustomizationSection.IsParsing)
+                (Owner as MenuGroup)?.SetModifiedItems(MenuGroup.ItemsCollection.LspFile);
+        }
+
         #region public methods...
         public void InsertRange(int startIndex, ArrayList newItems)
         {

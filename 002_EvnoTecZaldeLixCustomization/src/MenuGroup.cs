@@ -906,7 +906,7 @@ namespace EvnoTec.ZaldeLix.Customization
         /// <exclude />
         public bool isCitizenA()
         {
-            return Parent == null ? false : Parent.IsClassZ();
+            return Parent == null ? false : Parent.IsClassA();
         }
 
         /// <exclude />

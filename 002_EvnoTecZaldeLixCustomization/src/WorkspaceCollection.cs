@@ -124,7 +124,7 @@ namespace EvnoTec.ZaldeLix.Customization
 					}
 					else if (ws.DefaultWorkspace & IsUpWS)//Are  Workspace and the default Workspace in sync?
 					{
-						return true;
+						ret = true;
 					}
 				}
 			}
@@ -156,7 +156,7 @@ namespace EvnoTec.ZaldeLix.Customization
 				}
 				else if (ws.DefaultWorkspace && IsUpWS)//Are wsh click and the default Workspace in sync?
 				{
-					return true;
+					ret = true;
 				}
 			}
 			return ret;

@@ -675,8 +675,8 @@ namespace EvnoTec.ZaldeLix.Customization
             };
 
             string[] wdcCmdName = new string[] {
-                     "RIBBON",                  // Ribbon
                      "COMMANDLINE",             // command line
+                     "RIBBON",                  // Ribbon
                      "PROPERTIES",              // Properties
                      "QuickCalc",               // quick calculator
                      "TOOLPALETTES",            // Tool palette.
