@@ -1,0 +1,7 @@
+using System.Xml.Serialization;
+
+namespace EvnoTec.ZaldeLix.Customization {
+    public class MouseButtonGroupCollection : ButtonGroupCollection {
+        internal MouseButtonGroupCollection(MenuGroup parent, BUTTONPREFIX prefix) : base(parent, prefix) {}
+    }
+}
