@@ -1,0 +1,9 @@
+namespace EvnoTec.Internal.Windows
+{
+    public enum HighlightMode
+    {
+        None,
+
+        Default
+    }
+}

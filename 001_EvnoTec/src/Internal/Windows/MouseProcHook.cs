@@ -1,0 +1,6 @@
+namespace EvnoTec.Internal.Windows
+{
+    public class MouseProcHook
+    {
+    }
+}

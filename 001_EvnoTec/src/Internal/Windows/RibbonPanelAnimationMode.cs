@@ -1,0 +1,7 @@
+namespace EvnoTec.Internal.Windows
+{
+    public enum RibbonPanelAnimationMode
+    {
+        None
+    }
+}

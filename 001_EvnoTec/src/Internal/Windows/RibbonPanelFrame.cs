@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace EvnoTec.Internal.Windows
+{
+    public class RibbonPanelFrame : Window
+    {
+    }
+}

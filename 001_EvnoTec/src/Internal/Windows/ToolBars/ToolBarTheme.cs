@@ -1,0 +1,6 @@
+namespace EvnoTec.Internal.Windows.ToolBars
+{
+    public class ToolBarTheme
+    {
+    }
+}

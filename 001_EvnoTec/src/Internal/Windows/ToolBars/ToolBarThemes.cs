@@ -1,0 +1,7 @@
+namespace EvnoTec.Internal.Windows.ToolBars
+{
+    public static class ToolBarThemes
+    {
+        public static ToolBarTheme Default { get; } = new ToolBarTheme();
+    }
+}

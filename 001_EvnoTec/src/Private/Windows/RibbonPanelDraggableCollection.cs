@@ -1,0 +1,6 @@
+namespace EvnoTec.Private.Windows
+{
+    public class RibbonPanelDraggableCollection
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace EvnoTec.Windows
+{
+    public sealed class PublicApiAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvnoTec.Windows
+{
+    public class RibbonItemStyle
+    {
+    }
+}

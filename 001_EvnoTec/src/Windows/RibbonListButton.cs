@@ -1,0 +1,10 @@
+namespace EvnoTec.Windows
+{
+    public class RibbonListButton
+    {
+        public enum RibbonListButtonSynchronizeOption
+        {
+            All
+        }
+    }
+}

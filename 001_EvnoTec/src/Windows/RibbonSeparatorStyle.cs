@@ -1,0 +1,7 @@
+namespace EvnoTec.Windows
+{
+    public enum RibbonSeparatorStyle
+    {
+        Line
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvnoTec.Windows.ToolBars
+{
+    public class QuickAccessUndoButton : ToolBarHistoryButton
+    {
+    }
+}
