@@ -194,7 +194,7 @@ namespace EvnoTec.ZaldeLix.Customization
       {
         MenuMacro macro = CustomizationSection.CloneMenuMacro(source.MenuMacroReference, false);
 #pragma warning disable 0618
-        MacroID = macro.ElementID;
+        Str["mToolbarButtonMacroID"] = macro.ElementID;
 #pragma warning restore 0618
       }
 			Name = source.Name;
