@@ -27,6 +27,8 @@ namespace EvnoTec.ZaldeLix
             Button cancel = new Button { Name = "cancel", Text = "Cancel", DialogResult = DialogResult.Cancel };
             FlowLayoutPanel buttons = new FlowLayoutPanel { AutoSize = true };
             buttons.Controls.AddRange(new Control[] { ok, cancel });
+            ok.Enabled = false;
+            zwcadpathBox.TextChanged += (sender, e) => ok.Enabled = zwcadpathBox.Text.Length > 0;
             table.Controls.Add(buttons, 1, table.RowCount++);
             AcceptButton = ok;
             CancelButton = cancel;

@@ -33,6 +33,10 @@ namespace EvnoTec.ZaldeLix
             Button cancel = new Button { Name = "cancel", Text = "Cancel", DialogResult = DialogResult.Cancel };
             FlowLayoutPanel buttons = new FlowLayoutPanel { AutoSize = true };
             buttons.Controls.AddRange(new Control[] { ok, cancel });
+            ok.Enabled = false;
+            System.EventHandler pathsEntered = (sender, e) => ok.Enabled = zrxsdkpathBox.Text.Length > 0 && zwcadpathBox.Text.Length > 0;
+            zrxsdkpathBox.TextChanged += pathsEntered;
+            zwcadpathBox.TextChanged += pathsEntered;
             table.Controls.Add(buttons, 1, table.RowCount++);
             AcceptButton = ok;
             CancelButton = cancel;
