@@ -76,6 +76,30 @@ namespace EvnoTec.Tests
         }
 
         [Fact]
+        public void AFileOfANewerFormatOpensReadOnlyAndIsNotOverwritten()
+        {
+            var cs = new CustomizationSection();
+            cs.MenuGroupName = "NEWER";
+            new MenuMacro(new MacroGroup("User", cs.MenuGroup), "Line", "^C^C_line", "ID_Line");
+            cs.SaveAs(PathOf("newer.cuix"));
+            using (var package = System.IO.Packaging.Package.Open(PathOf("newer.cuix"), FileMode.Open))
+            {
+                var part = package.GetPart(new Uri("/Header.cui", UriKind.Relative));
+                string header = new StreamReader(part.GetStream()).ReadToEnd();
+                using (var writer = new StreamWriter(part.GetStream(FileMode.Create)))
+                    writer.Write(header.Replace("MinorVersion=\"6\"", "MinorVersion=\"7\""));
+            }
+            byte[] before = File.ReadAllBytes(PathOf("newer.cuix"));
+
+            var newer = new CustomizationSection(PathOf("newer.cuix"));
+            Assert.True(newer.ReadOnly);
+            Assert.False(newer.Save());
+            Assert.Equal(before, File.ReadAllBytes(PathOf("newer.cuix")));
+            Assert.True(newer.SaveAs(PathOf("copy.cuix")));
+            Assert.Equal("^C^C_line", new CustomizationSection(PathOf("copy.cuix")).getMenuMacro("ID_Line").macro.Command);
+        }
+
+        [Fact]
         public void SaveRemovesBrokenSubMenuReferencesAndReportsEmptyMenus()
         {
             var cs = new CustomizationSection();
