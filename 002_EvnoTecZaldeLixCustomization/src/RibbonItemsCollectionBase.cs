@@ -4,7 +4,7 @@ namespace EvnoTec.ZaldeLix.Customization
 	using System.Collections;
 
 	/// <summary>
-	/// The base of the typed collections of ribbon elements held by the ribbon root and the tab sources.
+	/// The base of the typed collections of ribbon elements: those of the ribbon root and the tab sources, and the items of a panel, row or split button.
 	/// </summary>
 	/// <typeparam name="T">The type of the elements.</typeparam>
 	public abstract class RibbonItemsCollectionBase<T> : CustomizationCollection where T : RibbonItem
@@ -44,7 +44,7 @@ namespace EvnoTec.ZaldeLix.Customization
 		/// <summary>
 		/// Adds an element at the end of the collection, once.
 		/// </summary>
-		public void Add(T item)
+		public virtual void Add(T item)
 		{
 			if (CustomizationSection.IsParsing || !Contains(item))
 			{
@@ -55,7 +55,7 @@ namespace EvnoTec.ZaldeLix.Customization
 		/// <summary>
 		/// Inserts an element at the given position.
 		/// </summary>
-		public void Insert(int index, T value)
+		public virtual void Insert(int index, T value)
 		{
 			List.Insert(index, value);
 		}
@@ -85,7 +85,7 @@ namespace EvnoTec.ZaldeLix.Customization
 		public virtual T Clone(T source, T insertBefore)
 		{
 			int index = insertBefore != null ? IndexOf(insertBefore) : -1;
-			T item = (T)Activator.CreateInstance(typeof(T), true);
+			T item = (T)Activator.CreateInstance(source.GetType(), true);
 			if (Owner != null)
 			{
 				item.Parent = Owner;

@@ -128,16 +128,7 @@ namespace EvnoTec.ZaldeLix.Customization
 			CopyProperties(source);
 			foreach (RibbonItem item in source.Items)
 			{
-				RibbonItem newItem = Activator.CreateInstance(item.GetType(), true) as RibbonItem;
-				if (newItem != null)
-				{
-					if (Parent != null)
-					{
-						newItem.Parent = this;
-					}
-					newItem.CopyFrom(item);
-					Items.Add(newItem);
-				}
+				Items.Clone(item, null);
 			}
 		}
 
