@@ -19,6 +19,7 @@ namespace EvnoTec.Tests
                 "<Macro type=\"Any\"><Name>Pan</Name><Command>^C^C_pan</Command></Macro></MenuMacro></MacroGroup></MenuGroup></CustSection>");
 
             var cs = new CustomizationSection(PathOf("browse"), true, false);
+            Assert.True(cs.ReadOnly);
             Assert.Equal(PathOf("browse.cuix"), cs.CUIFileName);
             Assert.Equal("Browse me", cs.MenuGroupDisplayName);
             Assert.Equal("Drafting", Assert.Single(cs.Workspaces.Cast<Workspace>()).Name);
@@ -44,6 +45,9 @@ namespace EvnoTec.Tests
             var partial = new CustomizationSection(PathOf("runtime.cuix"), new[] { "Header.cui", "MenuGroup.cui" });
             Assert.Equal("^C^C_arc", partial.getMenuMacro("ID_Arc").macro.Command);
             Assert.Empty(partial.MenuGroup.Toolbars);
+            // as in a new process, where no Header.cui has been read yet
+            typeof(CustomizationSection).Assembly.GetType("EvnoTec.ZaldeLix.Customization.CUIParser").GetProperty("CurrentFileVersion").SetValue(null, null);
+            Assert.Equal("^C^C_arc", new CustomizationSection(PathOf("runtime.cuix"), new[] { "MenuGroup.cui" }).getMenuMacro("ID_Arc").macro.Command);
 
             var created = new CustomizationSection(PathOf("fresh.cuix"), "FRESHGRP");
             Assert.True(File.Exists(PathOf("fresh.cuix")));

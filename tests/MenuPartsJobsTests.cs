@@ -62,6 +62,9 @@ namespace EvnoTec.Tests
             Assert.True(z.isCitizenA());
             Assert.True(z.isCitizenZ());
             Assert.False(new MenuMacro(new MacroGroup("User", cs.MenuGroup), "U", "^C^C_u", "ID_U").isCitizenA());
+            MacroGroupCollection groups = new CustomizationSection { MenuGroupName = "OTHER" }.MenuGroup.MacroGroups;
+            MacroGroup locked = groups.Clone(cs.MenuGroup.FindMacroGroup("Locked")), build = groups.Clone(cs.MenuGroup.FindMacroGroup("Build"));
+            Assert.Equal((true, false, true), (locked.IsClassA(), locked.IsClassZ(), build.IsClassZ()));
         }
 
         [Fact]
@@ -151,6 +154,9 @@ namespace EvnoTec.Tests
                 Assert.Equal("^C^C_qsave", reopened.getMenuMacro(button.MacroID).macro.Command);
                 Assert.Equal("ZcQATUndo", Assert.IsType<QuickAccessToolbarStandardItem>(t.RibbonItems[1]).Id);
             }
+            var rename = ContainerCloneAction.Rename;
+            QuickAccessToolbar renamed = qats.CloneQuickAccessToolbar(first, null, ref rename);
+            Assert.Equal(renamed.Name.Replace(" ", "_"), Assert.Single(renamed.Aliases.Cast<string>()));
         }
 
         [Fact]
@@ -163,6 +169,8 @@ namespace EvnoTec.Tests
             var screen = new ScreenMenu(mg, "Draw", null, new System.Collections.Specialized.StringCollection { "S_DRAW" }, 3, false);
             new ScreenMenuItem(screen, line);
             new ScreenMenuItem(screen);
+            screen.NumLines = 4;
+            screen.NumLines = 2;
             new ImageMenuItem(new ImageMenu(mg, "Hatches"), line, "ansi31", "acad");
             new TabletMenuItem(new TabletMenu(mg, null, 4, 5), line);
             new ButtonItem(new ButtonGroup(mg, null, BUTTONPREFIX.AUX), line);

@@ -120,6 +120,7 @@ namespace EvnoTec.Tests
             Assert.Same(draft, cs.UpdateWorkspace("Draft", null, null, null, null, "Model", null, null, null, "b.scr"));
             Assert.Empty(draft.WorkspaceToolbars);
             Assert.Equal("Draft1", new Workspace(cs, "Draft").Name);
+            Assert.Equal("Draft2", new Workspace(cs, "Draft").Name);
             new Workspace(cs, "Scratch");
             cs.UpdateWorkspaceConfig("Draft1", true, false);
             cs.UpdateWorkspaceConfig("Draft", true, true);

@@ -152,6 +152,7 @@ namespace EvnoTec.ZaldeLix.Customization
 
                 CUIParser cuiParser = new CUIParser();
                 cuiParser.Cs = ValueForCustomizationSection["mCustomizationSection"];
+                CUIParser.CurrentFileVersion = cuiParser.Cs.CuiFileVersion;
 
  
 				if (itemsToSkip != null)

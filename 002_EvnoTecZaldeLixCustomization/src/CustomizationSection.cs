@@ -147,6 +147,7 @@ namespace EvnoTec.ZaldeLix.Customization
             } else  {
                 ValueForCustWrap["mImpl"] = new CustWrap(this);
             }
+            ReadOnly |= readOnly;
 			
             if (string.IsNullOrEmpty(ValueForMenuGroup["mMenuGroup"].Name)) {
                 if (string.IsNullOrEmpty(menuGroupName)) {

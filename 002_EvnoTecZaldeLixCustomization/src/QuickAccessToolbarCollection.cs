@@ -211,6 +211,7 @@ namespace EvnoTec.ZaldeLix.Customization
 							if (FindToolbarWithAlias(cloneQATToolbar.Aliases[x]) != null)
 								cloneQATToolbar.Aliases.Remove(x);
 						}
+						cloneQATToolbar.Aliases.Add(newAlias);
 					}
 				}
 				else if (action == ContainerCloneAction.Replace)

@@ -389,9 +389,10 @@ namespace EvnoTec.ZaldeLix.Customization
             {
                 bool flag = false;
                 var num = 1;
+                var baseName = name;
                 while (!flag)
                 {
-                    name += num;
+                    name = baseName + num;
                     if (parent.Workspaces.IndexOfWorkspaceName(name) == -1)
                     {
                         flag = true;
