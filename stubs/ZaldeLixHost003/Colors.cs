@@ -63,8 +63,17 @@ namespace EvnoTec.ZaldeLix.Colors
 
         public override bool Equals(object obj)
         {
-            var other = obj as Color;
-            return other != null && other.ColorMethod == ColorMethod && other.mIndex == mIndex && other.ColorValue.ToArgb() == ColorValue.ToArgb();
+            return obj is Color other && other.ColorMethod == ColorMethod && other.mIndex == mIndex && other.ColorValue.ToArgb() == ColorValue.ToArgb();
+        }
+
+        public static bool operator ==(Color left, Color right)
+        {
+            return ReferenceEquals(left, right) || (!ReferenceEquals(left, null) && left.Equals(right));
+        }
+
+        public static bool operator !=(Color left, Color right)
+        {
+            return !(left == right);
         }
 
         public override int GetHashCode()

@@ -1,4 +1,3 @@
-// Stand-in for the CAD host's tool-box palette window (ZwToolBoxPaletteSet): a WPF window holding one ToolboxControl.
 using System;
 using System.Windows;
 using System.Windows.Interop;
@@ -41,7 +40,7 @@ namespace EvnoTec.ZaldeLix.Ribbon
         }
 
         /// <summary>
-        /// Keeps the icon for one theme; the stand-in shows the light theme.
+        /// Keeps the icon for one theme; the window shows the light theme.
         /// </summary>
         public void SetThemedIcon(System.Drawing.Icon icon, bool isDark, bool update)
         {
@@ -51,7 +50,7 @@ namespace EvnoTec.ZaldeLix.Ribbon
 
         public void Initialize()
         {
-            Content = ToolBoxControl;
+            Content = new ZwToolBoxControlDockContainer(ToolBoxControl);
         }
 
         public void ToolBoxApplyWorkspace(string workspaceName)
