@@ -47,7 +47,7 @@ namespace EvnoTec.ZaldeLix.Customization
 			{
 				return null;
 			}
-			MacroGroup ret = new MacroGroup(sourceMacroGroup.Name, sourceMacroGroup.IsClassZ(), this.Owner) { Citizen = sourceMacroGroup.Citizen }; // handles the creation of groups
+			MacroGroup ret = new MacroGroup(sourceMacroGroup.Name, this.Owner) { Citizen = sourceMacroGroup.Citizen }; // handles the creation of groups
 
 			foreach(MenuMacro menMac in sourceMacroGroup.MenuMacros)
 			{
