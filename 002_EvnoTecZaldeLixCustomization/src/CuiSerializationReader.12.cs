@@ -1049,13 +1049,13 @@ namespace EvnoTec.ZaldeLix.Customization {
             else if (((!paramsRead[4] 
                         && (object.ReferenceEquals(this.Reader.LocalName, this.MinWidth) == true)) 
                         && (object.ReferenceEquals(this.Reader.NamespaceURI, this.Item) == true))) {
-                obj.MinWidth = double.Parse(this.Reader.Value);
+                obj.MinWidth = double.Parse(this.Reader.Value, System.Globalization.CultureInfo.InvariantCulture);
                 paramsRead[4] = true;
             }
             else if (((!paramsRead[5] 
                         && (object.ReferenceEquals(this.Reader.LocalName, this.MaxWidth) == true)) 
                         && (object.ReferenceEquals(this.Reader.NamespaceURI, this.Item) == true))) {
-                obj.MaxWidth = double.Parse(this.Reader.Value);
+                obj.MaxWidth = double.Parse(this.Reader.Value, System.Globalization.CultureInfo.InvariantCulture);
                 paramsRead[5] = true;
             }
             else if (((!paramsRead[6] 
