@@ -1071,15 +1071,27 @@ namespace EvnoTec.ZaldeLix.Customization
                         if(Reader.LocalName == "RibbonPanelSource")
                         {
                             Reader.ReadStartElement();
-                            RibbonRow obj = LoadLegacyRibbonRow("RibbonRow", false, true, dbMenuGroup);
-                            if (obj!= null)
+                            Reader.MoveToContent();
+                            while (Reader.NodeType != XmlNodeType.EndElement)
                             {
-                                foreach (RibbonItem ribbonItem in obj.Items)
+                                if (Reader.NodeType == XmlNodeType.Element && Reader.LocalName == "RibbonRow")
                                 {
-                                    if (ribbonItem.IsCompatible)
-                                        cuilegRibbonSplitButtonObj.Items.Add(ribbonItem);
+                                    RibbonRow obj = LoadLegacyRibbonRow("RibbonRow", false, true, dbMenuGroup);
+                                    if (obj!= null)
+                                    {
+                                        foreach (RibbonItem ribbonItem in obj.Items)
+                                        {
+                                            if (ribbonItem.IsCompatible)
+                                                cuilegRibbonSplitButtonObj.Items.Add(ribbonItem);
+                                        }
+                                        
+                                    }
                                 }
-                                
+                                else
+                                {
+                                    UnknownNode(cuilegRibbonSplitButtonObj);
+                                }
+                                Reader.MoveToContent();
                             }
                             Reader.ReadEndElement();
                         }
