@@ -131,8 +131,8 @@ namespace EvnoTec.ZaldeLix.Customization
 
 		protected override void OnSetComplete(int index, object oldValue, object newValue)
 		{
-			if (!IsBeginUpdate && !EvnoTec.ZaldeLix.Customization.CustomizationSection.IsParsing)
-				OnModified();
+			RemoveReferences(oldValue);
+			OnInsertComplete(index, newValue);
 		}
 
 		public void BeginUpdate()
