@@ -109,8 +109,9 @@ namespace EvnoTec.ZaldeLix.Customization
             this.Str["mCommand"] = macIn.Str["mCommand"];
             if (macIn.ValueForXlateString["mHelpstring"] != null)
 	            this.ValueForXlateString["mHelpstring"] = new XlateString(macIn.ValueForXlateString["mHelpstring"]);
-            this.Str["mSmallImage"] = GetCUI().addLooseImage(macIn.SmallImage, macIn.CustomizationSection);
-            this.Str["mLargeImage"] = GetCUI().addLooseImage(macIn.LargeImage, macIn.CustomizationSection);
+            CustWrap cw = GetCUI();
+            this.Str["mSmallImage"] = cw != null ? cw.addLooseImage(macIn.SmallImage, macIn.CustomizationSection) : macIn.SmallImage;
+            this.Str["mLargeImage"] = cw != null ? cw.addLooseImage(macIn.LargeImage, macIn.CustomizationSection) : macIn.LargeImage;
             this.ValueForMacroType["mType"] = macIn.type;
             if (macIn.ValueForXlateString["mClicmd"] != null)
                 this.ValueForXlateString["mClicmd"] = new XlateString(macIn.ValueForXlateString["mClicmd"]);
@@ -164,7 +165,7 @@ namespace EvnoTec.ZaldeLix.Customization
 
 				this.UpdateRevision();
 
-				this.Parent.Parent.Parent.FireMacroNameChanged(this, oldN);
+				this.Parent?.Parent?.Parent?.FireMacroNameChanged(this, oldN);
 			}
 		}
 
