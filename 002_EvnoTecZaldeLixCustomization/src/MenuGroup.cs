@@ -706,6 +706,7 @@ namespace EvnoTec.ZaldeLix.Customization
                 return;
 
             MenuGroupItemsCollection mgic = new MenuGroupItemsCollection(Owner);
+            int insertionPoint = tabItemInsertBefore == null ? -1 : this.List.IndexOf(tabItemInsertBefore);
 
             // For each of the selected items, remove from own list, and
             // add to new list of 'moved items'
@@ -714,12 +715,15 @@ namespace EvnoTec.ZaldeLix.Customization
                 CustomizationElement elt = movedItem as CustomizationElement;
                 if (elt != null)
                 {
+                    int removedAt = this.List.IndexOf(elt);
                     mgic.List.Add(elt);
                     this.List.Remove(elt);
+                    if (removedAt >= 0 && removedAt < insertionPoint)
+                        insertionPoint--;
                 }
             }
 
-            int insertionPoint = tabItemInsertBefore == null ? this.Count : this.List.IndexOf(tabItemInsertBefore);
+            insertionPoint = tabItemInsertBefore == null ? this.Count : insertionPoint;
 
             // Insert the collected moved items back into this group..
             foreach (CustomizationElement elt in mgic)
