@@ -288,6 +288,7 @@ namespace EvnoTec.ZaldeLix.Customization
 
             // make sure default panel name is already setup properly
             Name = source.Name;
+            Description = source.Description;
 
             // setup values from copy source
             this.ValueForAliasCollection["mPanelAliases"] = new AliasCollection(this, source.Aliases);
