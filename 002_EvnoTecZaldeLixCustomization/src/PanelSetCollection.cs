@@ -127,9 +127,9 @@ namespace EvnoTec.ZaldeLix.Customization
             // need to handle dereferencing toolpanelsrefs
             ContainerCloneAction action = ContainerCloneAction.Rename;
 
-            if (clone.Panels != null)
+            if (clone.Panels != null && sourcePanelSet.Panels != null)
             {
-                foreach (Panel panel in clone.Panels)
+                foreach (Panel panel in sourcePanelSet.Panels)
                 {
                     clone.Panels.Clone(panel, null, ref action);
                 }
