@@ -144,6 +144,19 @@ namespace EvnoTec.ZaldeLix.Customization
 
 			CopyProperties(dbRibbonRow);
 			Items.Clear();
+			foreach (RibbonItem item in dbRibbonRow.Items)
+			{
+				RibbonItem newItem = Activator.CreateInstance(item.GetType(), true) as RibbonItem;
+				if (newItem != null)
+				{
+					if (Parent != null)
+					{
+						newItem.Parent = this;
+					}
+					newItem.CopyFrom(item);
+					Items.Add(newItem);
+				}
+			}
 		}
 	}
 }
