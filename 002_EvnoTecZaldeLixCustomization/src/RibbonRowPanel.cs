@@ -188,7 +188,7 @@ namespace EvnoTec.ZaldeLix.Customization
 					// this function is called when a symbiotic object is added
 					// we need to move any symbiotic panels to its parent
 					RibbonRow row = Owner.Parent.Parent as RibbonRow;
-					row?.Items?.Insert(row.Items.IndexOf(Owner as RibbonItem), value);
+					row?.Items?.Insert(row.Items.IndexOf(Owner.Parent as RibbonItem), value);
 				}
 				else
 				{
