@@ -305,6 +305,19 @@ namespace EvnoTec.ZaldeLix.Customization
 
 			CopyProperties(dbRibbonSplitButton);
 			Items.Clear();
+			foreach (RibbonItem item in dbRibbonSplitButton.Items)
+			{
+				RibbonItem newItem = Activator.CreateInstance(item.GetType(), true) as RibbonItem;
+				if (newItem != null)
+				{
+					if (this.Parent != null)
+					{
+						newItem.Parent = this;
+					}
+					newItem.CopyFrom(item);
+					Items.Add(newItem);
+				}
+			}
 		}
 
 		/// <summary>
