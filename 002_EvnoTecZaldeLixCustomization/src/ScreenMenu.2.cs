@@ -449,7 +449,7 @@ namespace EvnoTec.ZaldeLix.Customization
                 endIndex = temp;
             }
 
-            for (int i = endIndex; i > startIndex; i -- )
+            for (int i = endIndex; i >= startIndex; i -- )
             {
                 List.RemoveAt(i);
             }
