@@ -142,7 +142,7 @@ namespace EvnoTec.ZaldeLix.Customization
                 int iAmount = value - ScreenMenuItems.Count;
                 if (iAmount < 0)
                 {
-                    ScreenMenuItems.RemoveRange(value - 1, ScreenMenuItems.Count - 1);
+                    ScreenMenuItems.RemoveRange(value, ScreenMenuItems.Count - 1);
                 }
                 if (iAmount <= 0)
                 {
