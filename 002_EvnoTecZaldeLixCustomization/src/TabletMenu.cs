@@ -528,7 +528,7 @@ namespace EvnoTec.ZaldeLix.Customization
                 endIndex = temp;
             }
 
-            for (int i = endIndex; i > startIndex; i -- )
+            for (int i = endIndex; i >= startIndex; i -- )
             {
                 List.RemoveAt(i);
             }
