@@ -516,7 +516,7 @@ namespace EvnoTec.ZaldeLix.Customization
 
 			// Need to remove the corresponding MenuMacros also
 			element.DownOverride.MenuMacroReference.Parent.MenuMacros.Remove(element.DownOverride.MenuMacroReference);
-			element.UpOverride.MenuMacroReference.Parent.MenuMacros.Remove(element.UpOverride.MenuMacroReference);
+			element.UpOverride?.MenuMacroReference?.Parent?.MenuMacros?.Remove(element.UpOverride.MenuMacroReference);
 
 			// At this point, we know that the corresponding macro element exists.  If it is
 			// not shared, we will remove it as well.
@@ -530,7 +530,8 @@ namespace EvnoTec.ZaldeLix.Customization
 			
 			foreach(TemporaryOverride tmpOverride in List)
 			{
-				if(tmpOverride?.Key != null && tmpOverride.Key.isShiftKey())
+				if(tmpOverride?.Key != null && tmpOverride.Key.isShiftKey() &&
+					tmpOverride.Name != null && tmpOverride.Name.CompareTo(element.Name) == 0)
 				{
 					List.RemoveAt(this.IndexOf(tmpOverride));
 					break;
@@ -608,7 +609,7 @@ namespace EvnoTec.ZaldeLix.Customization
 			}
 
 			// clone down menu
-			if(sourceTemporaryOverride?.DownOverride != null)
+			if(sourceTemporaryOverride?.DownOverride?.MenuMacroReference != null)
 			{
 				// only local menu macroes
 				bool bNeedCloning = true;
