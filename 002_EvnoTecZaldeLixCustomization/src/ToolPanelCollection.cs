@@ -330,7 +330,7 @@ namespace EvnoTec.ZaldeLix.Customization
             foreach (ToolPanel tp in List)
             {
                 if (tp?.Aliases == null)
-                    return null;
+                    continue;
                 
                 foreach (string alias in tp.Aliases)
                     if (Util.IsEqualNoCase(alias, toolPanelAlias))
