@@ -207,6 +207,7 @@ namespace EvnoTec.ZaldeLix.Customization
                     this.ValueForToolTipContent["mToolTipExtendedContent"] = new ToolTipContent();
                 }
                 this.ValueForToolTipContent["mToolTipExtendedContent"].UriSource = value;
+                this.ValueForToolTipContent["mToolTipExtendedContent"].SourceKey = null;
                 for(var i = 0; (i = value.IndexOf(':', i)) != -1;)
                 {
                     if(i != value.Length - 1)
@@ -267,7 +268,14 @@ namespace EvnoTec.ZaldeLix.Customization
             {
                 this.SerializedBasicContent = new XlateString(that.SerializedBasicContent);
             }
-            this.ExtendedContent = that.ExtendedContent;
+            if(that.ExtendedContent != null)
+            {
+                this.ExtendedContent = new ToolTipContent
+                {
+                    UriSource = that.ExtendedContent.UriSource,
+                    SourceKey = that.ExtendedContent.SourceKey
+                };
+            }
         }
     }
 }
