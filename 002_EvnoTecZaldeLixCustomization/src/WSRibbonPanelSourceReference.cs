@@ -374,6 +374,7 @@ namespace EvnoTec.ZaldeLix.Customization
             this.FloatingGroup = item.FloatingGroup;
             this.FloatingOrder = item.FloatingOrder;
             this.FloatingOrientation = item.FloatingOrientation;
+            this.FloatingAutoHideMode = item.FloatingAutoHideMode;
             this.PanelResizeOrder = item.PanelResizeOrder;
         }
 
