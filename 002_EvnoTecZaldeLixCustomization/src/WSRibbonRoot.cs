@@ -224,7 +224,7 @@ namespace EvnoTec.ZaldeLix.Customization
                 throw new System.InvalidCastException(LocalDbCuiResources.GetString("API_Invalid_Type"));
             }
             this.CopyProperties(ribbon);
-            ribbon.WorkspaceTabs.Clear();
+            this.WorkspaceTabs.Clear();
         }
 
         /// <summary>
