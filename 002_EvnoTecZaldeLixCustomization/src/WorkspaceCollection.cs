@@ -321,7 +321,7 @@ namespace EvnoTec.ZaldeLix.Customization
 					case ContainerCloneAction.Replace:
 						foreach (Workspace ws in List)
 						{
-							if (cloneWorkspaceName == ws.Name)
+							if (Util.IsEqualNoCase(cloneWorkspaceName, ws?.Name))
 							{
 								outWs = ws;
 								//no known case where we want to preserve the toolbars or popmenus
