@@ -38,7 +38,7 @@ namespace EvnoTec.ZaldeLix.Customization
         public string UID
         {
             get => Str["mXlateRefUid"];
-            set => Str["mXlateRefUid"] = Parent != null ? CustomizationSection.UIDTable.IssueStringID(this) : value;
+            set => Str["mXlateRefUid"] = value == null && Parent != null ? CustomizationSection.UIDTable.IssueStringID(this) : value;
         }
 
         /// <summary>
