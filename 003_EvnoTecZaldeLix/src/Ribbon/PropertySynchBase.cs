@@ -111,7 +111,7 @@ namespace EvnoTec.ZaldeLix.Ribbon
     /// <param name="args">The args to handle callback(in our case it is weak link to dispatcher object element</param>
     protected void TraverseHookedObjects<TArgs>(OnTraversingActive<TArgs> onTraversingCallBack, TArgs args)
     {
-      HashSet<int> cHashIds = new HashSet<int>();
+      List<Object> cHashIds = new List<Object>();
       int totalCoun = HookedObjects.Count;
       //
       // Enumerate the collection of hooked object and remove dead objects.
@@ -127,14 +127,14 @@ namespace EvnoTec.ZaldeLix.Ribbon
           //
           // Get the id of target object for hooked target
           //
-          int linkId = wrLink.Target.GetHashCode();
+          Object linkId = wrLink.Target;
           //
           // Check if target object is hooked, it means 
           // that we have more wrlink to the same target 
           // and we avoid doing the same again, the code 
           // prooves to be more efficent.
           //
-          if (!cHashIds.Contains(linkId))
+          if (!cHashIds.Exists(o => Object.ReferenceEquals(o, linkId)))
           {
             cHashIds.Add(linkId);
             onTraversingCallBack(wrLink.Target, args);
