@@ -133,6 +133,7 @@ namespace EvnoTec.ZaldeLix.Ribbon
       using (MemoryStream stream = new MemoryStream())
       {
         bitmap.Save(stream, ImageFormat.Png);
+        stream.Position = 0;
 
         bmp.BeginInit();
         bmp.StreamSource = stream;
