@@ -40,6 +40,7 @@ namespace EvnoTec.ZaldeLix.Ribbon
         }
         System.IO.Stream bitmapImageStream = new System.IO.MemoryStream();
         bitmap.Save(bitmapImageStream, System.Drawing.Imaging.ImageFormat.Png);
+        bitmapImageStream.Position = 0;
         System.Windows.Media.Imaging.BitmapImage result = new System.Windows.Media.Imaging.BitmapImage();
         result.BeginInit();
         result.StreamSource = bitmapImageStream;
