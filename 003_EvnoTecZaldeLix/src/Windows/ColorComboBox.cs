@@ -365,7 +365,7 @@ namespace EvnoTec.ZaldeLix.Windows
 
         public override string ToString()
         {
-            if (this == None && string.IsNullOrEmpty(Name) || AcadColor == null)
+            if ((this == None && string.IsNullOrEmpty(Name) || AcadColor == null) && this != UseCurrent)
                 return "None";
             else if (this == UseCurrent)
                 return "UseCurrent";
