@@ -2679,11 +2679,11 @@ namespace EvnoTec.ZaldeLix.Customization
 			WriteAttribute("Text", "", obj.Text);
 			if (!double.IsNaN(obj.MinWidth))
 			{
-				WriteAttribute("MinWidth", "", obj.MinWidth.ToString());
+				WriteAttribute("MinWidth", "", obj.MinWidth.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			if (!double.IsNaN(obj.MaxWidth))
 			{
-				WriteAttribute("MaxWidth", "", obj.MaxWidth.ToString());
+				WriteAttribute("MaxWidth", "", obj.MaxWidth.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			WriteAttribute("KeyTip", "", obj.KeyTip);
 			if (!string.IsNullOrEmpty(obj.SmallImage))
@@ -2752,11 +2752,11 @@ namespace EvnoTec.ZaldeLix.Customization
 			WriteAttribute("Text", "", obj.Text);
 			if (!double.IsNaN(obj.MinWidth))
 			{
-				WriteAttribute("MinWidth", "", obj.MinWidth.ToString());
+				WriteAttribute("MinWidth", "", obj.MinWidth.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			if (!double.IsNaN(obj.MaxWidth))
 			{
-				WriteAttribute("MaxWidth", "", obj.MaxWidth.ToString());
+				WriteAttribute("MaxWidth", "", obj.MaxWidth.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			WriteAttribute("KeyTip", "", obj.KeyTip);
 			if (!string.IsNullOrEmpty(obj.SmallImage))
