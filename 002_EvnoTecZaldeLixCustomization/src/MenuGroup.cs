@@ -598,10 +598,8 @@ namespace EvnoTec.ZaldeLix.Customization
 
         protected override void OnSetComplete(int index, object objOld, object objNew)
         {
-            if (!CustomizationSection.IsParsing)
-            {
-                OnModified();
-            }
+            RemoveReferences(objOld);
+            OnInsertComplete(index, objNew);
         }
 
         protected virtual void RemoveReferences(object obj)
