@@ -161,16 +161,20 @@ namespace EvnoTec.ZaldeLix.Customization
 				return;
 			var tempList = (CustomizationCollection)Activator.CreateInstance(this.GetType(), true);
 			tempList.Owner = Owner;
+			var insertIndex = tabItemInsertBefore == null ? -1 : List.IndexOf(tabItemInsertBefore);
 			foreach (var ele in movedItems)
 			{
 				var ce = ele as CustomizationElement;
 				if (ce != null)
 				{
+					var removedAt = List.IndexOf(ce);
 					tempList.List.Add(ce);
 					List.Remove(ce);
+					if (removedAt >= 0 && removedAt < insertIndex)
+						insertIndex--;
 				}
 			}
-			var insertIndex = tabItemInsertBefore == null ? Count : List.IndexOf(tabItemInsertBefore);
+			insertIndex = tabItemInsertBefore == null ? Count : insertIndex;
 			foreach (var ele in tempList)
 				List.Insert(insertIndex++, ele);
 		}
