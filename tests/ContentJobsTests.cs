@@ -155,6 +155,8 @@ namespace EvnoTec.Tests
             Assert.Same(b, cs.LookupElement(b.ElementID));
             Assert.Same(modify, b.Parent);
             Assert.Equal(new[] { "A", "B", "C" }, modify.PopMenuItems.Cast<PopMenuItem>().Select(i => i.Name));
+            cs.MenuGroup.PopMenus.MoveItems(modify, new ArrayList { draw, modify });
+            Assert.Equal(new[] { draw, modify }, cs.MenuGroup.PopMenus.Cast<PopMenu>());
 
             PopMenuCollection pops = cs.MenuGroup.PopMenus;
             var action = ContainerCloneAction.Check;

@@ -38,6 +38,8 @@ namespace EvnoTec.Tests
             TemporaryOverride orthoCopy = mg.TemporaryOverrides.FindTemporaryOverrideWithName("Ortho copy");
             Assert.True(orthoCopy.IsShiftKey());
             Assert.Equal("^P'_.ortho 1", orthoCopy.DownOverride.MenuMacroReference.macro.Command);
+            mg.TemporaryOverrides.Remove(orthoCopy);
+            Assert.Same(ortho, mg.TemporaryOverrides.FindTemporaryOverrideWithName("Ortho"));
             TemporaryOverride snap = mg.TemporaryOverrides.FindTemporaryOverrideWithName("TemporaryOverride1");
             Assert.Equal("", snap.ShortcutKey());
             Assert.Equal("^P'_.snap 1", snap.DownOverride.MenuMacroReference.macro.Command);

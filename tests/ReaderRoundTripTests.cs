@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using EvnoTec.ZaldeLix.Customization;
@@ -32,7 +33,7 @@ namespace EvnoTec.Tests
                 new RibbonCommandButton(row) { Text = "Line", MacroID = macro.ElementID, ButtonStyle = RibbonButtonStyle.LargeWithHorizontalText },
                 split, new RibbonToggleButton(row) { Text = "Ortho", ButtonStyle = RibbonButtonStyle.SmallWithText },
                 new RibbonSeparator(row) { SeparatorStyle = RibbonSeparatorStyle.Spacer },
-                new RibbonControl(row) { Id = "Layers", MinWidth = 60, MaxWidth = 120, KeyTip = "LY", LargeImage = "layers.png" },
+                new RibbonControl(row) { Id = "Layers", MinWidth = 60.5, MaxWidth = 120, KeyTip = "LY", LargeImage = "layers.png" },
                 new RibbonDataBoundDropDown(row) { Id = "Styles", Text = "Style", KeyTip = "ST", ListStyle = RibbonSplitButtonListStyle.Icon, ButtonStyle = RibbonButtonStyle.LargeWithoutText },
                 new RibbonGalleryControl(row) { Id = "Blocks", DisplayMode = GalleryDisplayMode.ComboBox }, rowPanel, fold })
                 row.Items.Add(item);
@@ -45,9 +46,17 @@ namespace EvnoTec.Tests
             selector.Remove("OLD");
             selector.Append(tab.ElementID);
             selector.Rule = "$(if,$(eq,$(getvar,cmdactive),1),1,0)";
-            Assert.True(cs.SaveAs(PathOf("ribbon.cuix")));
-
-            RibbonRoot root2 = new CustomizationSection(PathOf("ribbon.cuix")).MenuGroup.RibbonRoot;
+            RibbonRoot root2;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.True(cs.SaveAs(PathOf("ribbon.cuix")));
+                root2 = new CustomizationSection(PathOf("ribbon.cuix")).MenuGroup.RibbonRoot;
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            }
             RibbonTabSource tab2 = root2.FindTab(tab.ElementID);
             Assert.Equal(("H", DefaultDisplay.DoNotAddToWorkspace, TabWorkspaceBehavior.MergeTabOnly, ContextualTabDisplayType.FullWithoutFocus), (tab2.KeyTip, tab2.DefaultDisplay, tab2.WorkspaceBehavior, tab2.DisplayType));
             RibbonPanelSourceReference ref2 = tab2.Items[0];
@@ -67,7 +76,9 @@ namespace EvnoTec.Tests
             Assert.Equal(("Ortho", RibbonButtonStyle.SmallWithText), (items[2].Text, ((RibbonToggleButton)items[2]).ButtonStyle));
             Assert.Equal(RibbonSeparatorStyle.Spacer, ((RibbonSeparator)items[3]).SeparatorStyle);
             var control2 = (RibbonControl)items[4];
-            Assert.Equal(("Layers", 60.0, 120.0, "LY", "layers.png"), (control2.Id, control2.MinWidth, control2.MaxWidth, control2.KeyTip, control2.LargeImage));
+            Assert.Equal(("Layers", 60.5, 120.0, "LY", "layers.png"), (control2.Id, control2.MinWidth, control2.MaxWidth, control2.KeyTip, control2.LargeImage));
+            RibbonRow rowReadElsewhere = (RibbonRow)new CustomizationSection(PathOf("ribbon.cuix")).MenuGroup.RibbonRoot.FindPanel(ref2.PanelId).Items[0];
+            Assert.Equal(60.5, ((RibbonControl)rowReadElsewhere.Items[4]).MinWidth);
             var dropDown2 = (RibbonDataBoundDropDown)items[5];
             Assert.Equal(("Styles", "Style", "ST", RibbonSplitButtonListStyle.Icon, RibbonButtonStyle.LargeWithoutText), (dropDown2.Id, dropDown2.Text, dropDown2.KeyTip, dropDown2.ListStyle, dropDown2.ButtonStyle));
             Assert.Equal(("Blocks", GalleryDisplayMode.ComboBox), (items[6].Id, ((RibbonGalleryControl)items[6]).DisplayMode));

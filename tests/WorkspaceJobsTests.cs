@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
@@ -24,8 +25,12 @@ namespace EvnoTec.Tests
             root.RibbonPanelSources.Add(scrap);
             var tab = new RibbonTabSource(root) { Name = "Home" };
             root.RibbonTabSources.Add(tab);
-            tab.Items.Add(new RibbonPanelSourceReference { PanelId = panel.ElementID });
-            tab.Items.Add(new RibbonPanelSourceReference { PanelId = scrap.ElementID });
+            var drawReference = new RibbonPanelSourceReference { PanelId = panel.ElementID };
+            var scrapReference = new RibbonPanelSourceReference { PanelId = scrap.ElementID };
+            tab.Items.Add(drawReference);
+            tab.Items.Add(scrapReference);
+            tab.Items.MoveItems(scrapReference, new ArrayList { scrapReference, drawReference });
+            Assert.Equal(new[] { scrapReference, drawReference }, tab.Items.Cast<RibbonPanelSourceReference>());
 
             root.RemovePanel(scrap);
             Assert.Null(root.FindPanel(scrap.ElementID));
@@ -148,6 +153,9 @@ namespace EvnoTec.Tests
             Assert.Equal(new[] { "Draft1" }, reopened.Workspaces.GetWorkspaceNames().Cast<string>());
             Assert.True(reopened.startWorkspaceConfigRoot());
             Assert.Empty(reopened.Workspaces.GetWorkspaceNames());
+            copy.Name = "DRAFTING";
+            var replace = ContainerCloneAction.Replace;
+            Assert.Same(drafting, reopened.Workspaces.Clone(copy, null, ref replace));
         }
 
         [Fact]
