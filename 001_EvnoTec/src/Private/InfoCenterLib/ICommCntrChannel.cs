@@ -1,54 +1,28 @@
 namespace EvnoTec.Private.InfoCenterLib
 {
     using System;
-    using System.Collections;
+    using System.ComponentModel;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ComImport, Guid("475402A6-FF7D-496C-9180-630DC4ADA801"), TypeLibType((short) 0x10C0)]
-    public interface ICommCntrChannelCollection
+    [ComImport, Guid("A7C94532-C203-47FC-B1C4-61063D96C6B3"), TypeLibType((short) 0x10C0)]
+    public interface ICommCntrChannel
     {
+        [DispId(1)]
+        string ChannelID { [DispId(1)] [return: MarshalAs(UnmanagedType.BStr)] get; [param: In, MarshalAs(UnmanagedType.BStr)] [DispId(1)] set; }
         [DispId(2)]
-        uint Count { [DispId(2)] get; }
+        WSChannelType ChannelType { [DispId(2)] get; [param: In] [DispId(2)] set; }
         [DispId(3)]
-        object this[uint index] { [return: MarshalAs(UnmanagedType.Struct)] [DispId(3)] get; }
+        string DisplayString { [return: MarshalAs(UnmanagedType.BStr)] [DispId(3)] get; [param: In, MarshalAs(UnmanagedType.BStr)] [DispId(3)] set; }
         [DispId(4)]
-        IEnumerator _NewEnum { [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="")] [DispId(4)] get; }
-        [DispId(1)]
-        void Add([In, MarshalAs(UnmanagedType.IDispatch)] object pDispChannel);
+        string Description { [return: MarshalAs(UnmanagedType.BStr)] [DispId(4)] get; [param: In, MarshalAs(UnmanagedType.BStr)] [DispId(4)] set; }
         [DispId(5)]
-        int Compare([In, MarshalAs(UnmanagedType.IDispatch)] object pExistingDispChannelCollection);
+        bool DefaultOn { [DispId(5)] get; [param: In] [DispId(5)] set; }
         [DispId(6)]
-        int HasPatchAvailable();
+        bool UserSignedUp { [DispId(6)] get; [param: In] [DispId(6)] set; }
         [DispId(7)]
-        [return: MarshalAs(UnmanagedType.Struct)]
-        object HasExtensionAvailable();
+        object ContentCollection { [return: MarshalAs(UnmanagedType.IDispatch)] [DispId(7)] get; }
         [DispId(8)]
-        void HasChannel([In, MarshalAs(UnmanagedType.BStr)] string ChannelID, [In] bool bGetMessageIds, out bool bHasChannel, out bool bSignedUp, [MarshalAs(UnmanagedType.Struct)] out object pVarArrMessageIds);
-        [DispId(9)]
-        void Update([In, MarshalAs(UnmanagedType.IDispatch)] object pExistingDispChannelCollection);
-        [DispId(10)]
-        void PutAttribute([In, MarshalAs(UnmanagedType.BStr)] string attrName, [In, MarshalAs(UnmanagedType.BStr)] string attrValue);
-        [DispId(11)]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        string GetAttributeByName([In, MarshalAs(UnmanagedType.BStr)] string attrName);
-        [DispId(12)]
-        void BeginAttributesIter();
-        [DispId(13)]
-        void GetNextAttribute([MarshalAs(UnmanagedType.BStr)] out string attrName, [MarshalAs(UnmanagedType.BStr)] out string attrValue);
-        [DispId(14)]
-        void RemoveAttribute([In, MarshalAs(UnmanagedType.BStr)] string attrName);
-        [DispId(15)]
-        [return: MarshalAs(UnmanagedType.Struct)]
-        object GetExtensionProductGUIDs([In] bool bUninstalledExtensionsOnly);
-    }
-
-    [ComImport, Guid("07ADDC36-6450-4661-A6C4-DED6453A004B"), TypeLibType((short) 0x10C0)]
-    public interface ICommCntrMaintenancePatch
-    {
-        [DispId(1)]
-        short IsUpToDate([In, MarshalAs(UnmanagedType.BStr)] string ProductMsiGUID, [In, MarshalAs(UnmanagedType.Struct)] object vArrInputData, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string StatusString);
-        [DispId(2)]
-        short ApplyPatch([In, MarshalAs(UnmanagedType.BStr)] string ProductMsiGUID, [In, MarshalAs(UnmanagedType.BStr)] string PatchURL);
+        string LandingPageURL { [return: MarshalAs(UnmanagedType.BStr)] [DispId(8)] get; [param: In, MarshalAs(UnmanagedType.BStr)] [DispId(8)] set; }
     }
 }
