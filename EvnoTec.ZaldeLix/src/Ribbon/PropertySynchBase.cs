@@ -111,32 +111,32 @@ namespace EvnoTec.ZaldeLix.Ribbon
     /// <param name="args">The args to handle callback(in our case it is weak link to dispatcher object element</param>
     protected void TraverseHookedObjects<TArgs>(OnTraversingActive<TArgs> onTraversingCallBack, TArgs args)
     {
-      List<Object> cHashIds = new List<Object>();
-      int totalCoun = HookedObjects.Count;
+      List<Object> visitedTargets = new List<Object>();
+      int totalCount = HookedObjects.Count;
       //
       // Enumerate the collection of hooked object and remove dead objects.
       // Because we dont have methods like EnumerateAndRemove, because in some 
       // cases we could iterate two times the same object. Because after first
       // iteration the collection could be updated. This method could be improved later.
       //
-      for (int i = totalCoun - 1; i >= 0; i--)
+      for (int i = totalCount - 1; i >= 0; i--)
       {
-        WeakReference wrLink = (WeakReference)HookedObjects[i];
+        WeakReference wrLink = HookedObjects[i];
         if (wrLink.IsAlive)
         {
           //
-          // Get the id of target object for hooked target
+          // Get the target object for hooked target
           //
-          Object linkId = wrLink.Target;
+          Object target = wrLink.Target;
           //
           // Check if target object is hooked, it means 
           // that we have more wrlink to the same target 
           // and we avoid doing the same again, the code 
           // prooves to be more efficent.
           //
-          if (!cHashIds.Exists(o => Object.ReferenceEquals(o, linkId)))
+          if (!visitedTargets.Exists(o => Object.ReferenceEquals(o, target)))
           {
-            cHashIds.Add(linkId);
+            visitedTargets.Add(target);
             onTraversingCallBack(wrLink.Target, args);
             continue;
           }

@@ -50,7 +50,7 @@ namespace EvnoTec.ZaldeLix.Ribbon
     /// <summary>
     /// 记录集合
     /// </summary>
-    internal ObservableCollection<ToolBarHistoryButton.HistoryItemData> StrItems
+    internal ObservableCollection<ToolBarHistoryButton.HistoryItemData> HistoryItems
     {
       get;
       set;
@@ -100,17 +100,17 @@ namespace EvnoTec.ZaldeLix.Ribbon
       var names = IsUndo ? EvnoTec.ZaldeLix.ApplicationServices.Utilities.GetUndoCommandNames(MaxCount) : EvnoTec.ZaldeLix.ApplicationServices.Utilities.GetRedoCommandNames(MaxCount);
       if (null != names && 0 < names.Count)
       {
-        StrItems.Clear();
+        HistoryItems.Clear();
         foreach (var name in names)
         {
           if (null != name)
           {
-            StrItems.Add(new ToolBarHistoryButton.HistoryItemData(name.globalName, name.snapshotId));
+            HistoryItems.Add(new ToolBarHistoryButton.HistoryItemData(name.globalName, name.snapshotId));
           }
         }
         if (null != HistoryButton)
         {
-          HistoryButton.ItemsSource = StrItems;
+          HistoryButton.ItemsSource = HistoryItems;
         }
       }
     }
@@ -181,7 +181,7 @@ namespace EvnoTec.ZaldeLix.Ribbon
       {
         return;
       }
-      if (StrItems == null || StrItems.Count <= 0)
+      if (HistoryItems == null || HistoryItems.Count <= 0)
       {
         UpdateHistory();
       }

@@ -145,8 +145,8 @@ namespace EvnoTec.ZaldeLix.Ribbon
     private static System.Drawing.Icon ConvertImageSourceToIcon(bool bIsDark)
     {
       ImageSource Image = null;
-      double nSystemDPI = EvnoTec.ZaldeLix.Windows.Data.RibbonUpdataEngine.Instance().GetSystemDPIScale();
-      if (nSystemDPI > 1.0)
+      double dpiScale = EvnoTec.ZaldeLix.Windows.Data.RibbonUpdataEngine.Instance().GetSystemDPIScale();
+      if (dpiScale > 1.0)
       {
         Image = EvnoTec.Windows.ComponentManager.HostService?.GetPicture("ZWRC_TOOLBOX_32", bIsDark);
       }

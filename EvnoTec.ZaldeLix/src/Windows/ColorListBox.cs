@@ -29,8 +29,8 @@ namespace EvnoTec.ZaldeLix.Windows
             if (null != listbox)
             {
                 var exp = listbox.GetBindingExpression(System.Windows.Controls.Primitives.Selector.SelectedValueProperty);
-                var paletteButton = exp?.ResolvedSource as ColorComboBox;
-                if (null != paletteButton && listbox.SelectedValue == paletteButton.CurrentColor)
+                var comboBox = exp?.ResolvedSource as ColorComboBox;
+                if (null != comboBox && listbox.SelectedValue == comboBox.CurrentColor)
                 {
                     exp.UpdateSource();
                 }
