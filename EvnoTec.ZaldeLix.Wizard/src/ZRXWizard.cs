@@ -46,10 +46,10 @@ namespace EvnoTec.ZaldeLix
             {
                 proargs = proargs + " /p " + profilename;
             }
-            VSLangProj.VSProject webProject = project.Object as VSLangProj.VSProject;
-            webProject.Project.ConfigurationManager.ActiveConfiguration.Properties.Item("StartProgram").Value = this.zwcadpath + "zaldelix.exe";
-            webProject.Project.ConfigurationManager.ActiveConfiguration.Properties.Item("StartAction").Value = 1;
-            webProject.Project.ConfigurationManager.ActiveConfiguration.Properties.Item("StartArguments").Value = proargs;
+            VSLangProj.VSProject vsProject = project.Object as VSLangProj.VSProject;
+            vsProject.Project.ConfigurationManager.ActiveConfiguration.Properties.Item("StartProgram").Value = this.zwcadpath + "zaldelix.exe";
+            vsProject.Project.ConfigurationManager.ActiveConfiguration.Properties.Item("StartAction").Value = (int)VSLangProj.prjStartAction.prjStartActionProgram;
+            vsProject.Project.ConfigurationManager.ActiveConfiguration.Properties.Item("StartArguments").Value = proargs;
         }
 
         public void ProjectItemFinishedGenerating(ProjectItem projectItem)
