@@ -149,7 +149,7 @@ namespace EvnoTec.ZaldeLix.Ribbon
 			{
 				PropertyDescriptor pd = base.Find(name, ignoreCase);
 
-				if (name == "ExactValue")
+				if (name == ExactValuePropertyDescriptor.PROPERTY_NAME)
 				{
 					if (pd == null)
 					{

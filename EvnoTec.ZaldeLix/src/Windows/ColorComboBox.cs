@@ -238,9 +238,9 @@ namespace EvnoTec.ZaldeLix.Windows
     [System.ComponentModel.TypeConverter(typeof(ColorItemConverter))]
     public sealed class ColorItem
     {
-        private static ColorItem mByBlock = new ColorItem(EvnoTec.ZaldeLix.Colors.Color.FromColorIndex(ColorMethod.ByBlock, (short)0));
-        private static ColorItem mByLayer = new ColorItem(EvnoTec.ZaldeLix.Colors.Color.FromColorIndex(ColorMethod.ByLayer, (short)256));
-        private static ColorItem mNone = new ColorItem(EvnoTec.ZaldeLix.Colors.Color.FromColorIndex(ColorMethod.None, (short)257));
+        private static ColorItem mByBlock = new ColorItem(EvnoTec.ZaldeLix.Colors.Color.FromColorIndex(ColorMethod.ByBlock, 0));
+        private static ColorItem mByLayer = new ColorItem(EvnoTec.ZaldeLix.Colors.Color.FromColorIndex(ColorMethod.ByLayer, 256));
+        private static ColorItem mNone = new ColorItem(EvnoTec.ZaldeLix.Colors.Color.FromColorIndex(ColorMethod.None, 257));
         private static ColorItem mUseCurrent = new ColorItem(null);
         private static readonly EvnoTec.ZaldeLix.Colors.Color mDefaultSelColor = EvnoTec.ZaldeLix.Colors.Color.FromRgb(55, 105, 255);
 
@@ -430,7 +430,7 @@ namespace EvnoTec.ZaldeLix.Windows
                 var color = unkowncolor as EvnoTec.ZaldeLix.Colors.Color;
                 if (string.Equals("UnKnown", color.ColorNameForDisplay) && (color.ColorMethod == ColorMethod.None))
                 {
-                    return new ColorItem(EvnoTec.ZaldeLix.Colors.Color.FromColorIndex(ColorMethod.None, (short)257));
+                    return new ColorItem(EvnoTec.ZaldeLix.Colors.Color.FromColorIndex(ColorMethod.None, 257));
                 }
                 else
                 {
@@ -469,7 +469,7 @@ namespace EvnoTec.ZaldeLix.Windows
                 var color = EvnoTec.ZaldeLix.Windows.Data.PropertyInfoBase.StringToZcCmColorEx(unkowncolor as string);
                 if (null == color)
                 {
-                    color = EvnoTec.ZaldeLix.Colors.Color.FromColorIndex(ColorMethod.None, (short)257);
+                    color = EvnoTec.ZaldeLix.Colors.Color.FromColorIndex(ColorMethod.None, 257);
                 }
                 return new ColorItem(color);
             }
