@@ -83,7 +83,7 @@ namespace EvnoTec.ZaldeLix.Customization
             base.PostProcess(parent);
             if (this.Items == null)
                 return;
-            this.Items.PostProcessCollection((RibbonItem) this);
+            this.Items.PostProcessCollection(this);
         }
 
         public override void FillPropertyBag(IPropertyBag propBag)
@@ -92,9 +92,9 @@ namespace EvnoTec.ZaldeLix.Customization
                 return;
             base.FillPropertyBag(propBag);
             string description = LocalDbCuiResources.GetString("ZcUd_RibbonToggleButton_PropertyElementID_Description");
-            propBag.AddProperty((object) this, "ElementID", LocalDbCuiResources.GetString("ZcUd_PropElementID_DisplayName"), typeof (string), Util.PROP_CAT_Advanced, description, (object) this.ElementID, true);
-            propBag.AddProperty((object) this, "ResizePriority", LocalDbCuiResources.GetString("IDS_SizePriority"), typeof (int), Util.PROP_CAT_Appearance, LocalDbCuiResources.GetString("ZcUd_RibbonRowPanel_PropBigPicture_Description"), (object) this.ResizePriority, string.Empty, PropertyConverters.NumberErrorReflector);
-            propBag.AddProperty((object) this, "TopJustify", LocalDbCuiResources.GetString("ZcUd_PropTopJustify_DisplayName"), typeof (bool), Util.PROP_CAT_Appearance, LocalDbCuiResources.GetString("ZcUd_RibbonRowPanel_PropTopJustify_Description"), (object) this.TopJustify, "", PropertyConverters.LocalizedBooleanConverter);
+            propBag.AddProperty(this, "ElementID", LocalDbCuiResources.GetString("ZcUd_PropElementID_DisplayName"), typeof (string), Util.PROP_CAT_Advanced, description, this.ElementID, true);
+            propBag.AddProperty(this, "ResizePriority", LocalDbCuiResources.GetString("IDS_SizePriority"), typeof (int), Util.PROP_CAT_Appearance, LocalDbCuiResources.GetString("ZcUd_RibbonRowPanel_PropBigPicture_Description"), this.ResizePriority, string.Empty, PropertyConverters.NumberErrorReflector);
+            propBag.AddProperty(this, "TopJustify", LocalDbCuiResources.GetString("ZcUd_PropTopJustify_DisplayName"), typeof (bool), Util.PROP_CAT_Appearance, LocalDbCuiResources.GetString("ZcUd_RibbonRowPanel_PropTopJustify_Description"), this.TopJustify, "", PropertyConverters.LocalizedBooleanConverter);
         }
 
         public override void CopyFrom(RibbonItem dbitem)

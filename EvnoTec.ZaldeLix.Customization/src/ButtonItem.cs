@@ -109,7 +109,7 @@ public class ButtonItem : CustomizationReference
 		{
 			MenuMacro newMacro = this.CustomizationSection.CloneMenuMacro(buttonItem.MenuMacroReference,
 				false);
-			this.MacroID = (string)newMacro.ElementID;
+			this.MacroID = newMacro.ElementID;
 		}
 
 		if (this.Parent == null || this.Parent.ButtonItems == null)

@@ -27,7 +27,7 @@ namespace EvnoTec.ZaldeLix.Customization {
                 }
                 else {
                     if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
-                        this.UnknownNode(((object)(obj)));
+                        this.UnknownNode(obj);
                     }
                 }
             }
@@ -97,7 +97,7 @@ namespace EvnoTec.ZaldeLix.Customization {
                                                         paramsRead[5] = true;
                                                     }
                                                     else {
-                                                        this.UnknownNode(((object)(obj)));
+                                                        this.UnknownNode(obj);
                                                     }
                                                 }
                                             }
@@ -109,7 +109,7 @@ namespace EvnoTec.ZaldeLix.Customization {
                     }
                 }
                 else {
-                    this.UnknownNode(((object)(obj)));
+                    this.UnknownNode(obj);
                 }
                 this.Reader.MoveToContent();
             }
@@ -139,7 +139,7 @@ namespace EvnoTec.ZaldeLix.Customization {
                 }
                 else {
                     if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
-                        this.UnknownNode(((object)(obj)));
+                        this.UnknownNode(obj);
                     }
                 }
             }
@@ -169,12 +169,12 @@ namespace EvnoTec.ZaldeLix.Customization {
                             obj.SerializedRevision = this.LoadRevision(false, true);
                         }
                         else {
-                            this.UnknownNode(((object)(obj)));
+                            this.UnknownNode(obj);
                         }
                     }
                 }
                 else {
-                    this.UnknownNode(((object)(obj)));
+                    this.UnknownNode(obj);
                 }
                 this.Reader.MoveToContent();
             }
@@ -191,7 +191,7 @@ namespace EvnoTec.ZaldeLix.Customization {
             }
             while (this.Reader.MoveToNextAttribute()) {
                 if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
-                    this.UnknownNode(((object)(obj)));
+                    this.UnknownNode(obj);
                 }
             }
             this.Reader.MoveToElement();
@@ -215,13 +215,13 @@ namespace EvnoTec.ZaldeLix.Customization {
                                 this.LoadRibbonTabSelectors(false, true, obj);
                             }
                             else {
-                                this.UnknownNode(((object)(obj)));
+                                this.UnknownNode(obj);
                             }
                         }
                     }
                 }
                 else {
-                    this.UnknownNode(((object)(obj)));
+                    this.UnknownNode(obj);
                 }
                 this.Reader.MoveToContent();
             }
@@ -237,7 +237,7 @@ namespace EvnoTec.ZaldeLix.Customization {
             }
             while (this.Reader.MoveToNextAttribute()) {
                 if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
-                    this.UnknownNode(((object)(dbRibbonRoot.RibbonPanelSources)));
+                    this.UnknownNode(dbRibbonRoot.RibbonPanelSources);
                 }
             }
             this.Reader.MoveToElement();
@@ -256,11 +256,11 @@ namespace EvnoTec.ZaldeLix.Customization {
                         }
                     }
                     else {
-                        this.UnknownNode(((object)(dbRibbonRoot.RibbonPanelSources)));
+                        this.UnknownNode(dbRibbonRoot.RibbonPanelSources);
                     }
                 }
                 else {
-                    this.UnknownNode(((object)(dbRibbonRoot.RibbonPanelSources)));
+                    this.UnknownNode(dbRibbonRoot.RibbonPanelSources);
                 }
                 this.Reader.MoveToContent();
             }
@@ -308,7 +308,7 @@ namespace EvnoTec.ZaldeLix.Customization {
                             }
                             else {
                                 if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
-                                    this.UnknownNode(((object)(dbRibbonPanelSource)));
+                                    this.UnknownNode(dbRibbonPanelSource);
                                 }
                             }
                         }
@@ -361,7 +361,7 @@ namespace EvnoTec.ZaldeLix.Customization {
                                             }
                                         }
                                         else {
-                                            this.UnknownNode(((object)(dbRibbonPanelSource)));
+                                            this.UnknownNode(dbRibbonPanelSource);
                                         }
                                     }
                                 }
@@ -370,7 +370,7 @@ namespace EvnoTec.ZaldeLix.Customization {
                     }
                 }
                 else {
-                    this.UnknownNode(((object)(dbRibbonPanelSource)));
+                    this.UnknownNode(dbRibbonPanelSource);
                 }
                 this.Reader.MoveToContent();
             }
@@ -418,7 +418,7 @@ namespace EvnoTec.ZaldeLix.Customization {
                             }
                             else {
                                 if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
-                                    this.UnknownNode(((object)(obj)));
+                                    this.UnknownNode(obj);
                                 }
                             }
                         }
@@ -451,12 +451,12 @@ namespace EvnoTec.ZaldeLix.Customization {
                             obj.SerializedRevision = this.LoadRevision(false, true);
                         }
                         else {
-                            this.UnknownNode(((object)(obj)));
+                            this.UnknownNode(obj);
                         }
                     }
                 }
                 else {
-                    this.UnknownNode(((object)(obj)));
+                    this.UnknownNode(obj);
                 }
                 this.Reader.MoveToContent();
             }
@@ -618,7 +618,7 @@ namespace EvnoTec.ZaldeLix.Customization {
                                 }
                                 else {
                                     if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
-                                        this.UnknownNode(((object)(dbRibbonButton)));
+                                        this.UnknownNode(dbRibbonButton);
                                     }
                                 }
                             }
@@ -656,13 +656,13 @@ namespace EvnoTec.ZaldeLix.Customization {
                                 dbRibbonButton.SerializedGroupName = this.LoadXlateString(false, false);
                             }
                             else {
-                                this.UnknownNode(((object)(dbRibbonButton)));
+                                this.UnknownNode(dbRibbonButton);
                             }
                         }
                     }
                 }
                 else {
-                    this.UnknownNode(((object)(dbRibbonButton)));
+                    this.UnknownNode(dbRibbonButton);
                 }
                 this.Reader.MoveToContent();
             }
@@ -753,7 +753,7 @@ namespace EvnoTec.ZaldeLix.Customization {
                                     }
                                     else {
                                         if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
-                                            this.UnknownNode(((object)(dbRibbonCommandButton)));
+                                            this.UnknownNode(dbRibbonCommandButton);
                                         }
                                     }
                                 }
@@ -796,14 +796,14 @@ namespace EvnoTec.ZaldeLix.Customization {
                                     dbRibbonCommandButton.SerializedTooltipTitle = this.LoadXlateString(false, false);
                                 }
                                 else {
-                                    this.UnknownNode(((object)(dbRibbonCommandButton)));
+                                    this.UnknownNode(dbRibbonCommandButton);
                                 }
                             }
                         }
                     }
                 }
                 else {
-                    this.UnknownNode(((object)(dbRibbonCommandButton)));
+                    this.UnknownNode(dbRibbonCommandButton);
                 }
                 this.Reader.MoveToContent();
             }
@@ -859,7 +859,7 @@ namespace EvnoTec.ZaldeLix.Customization {
                                 }
                                 else {
                                     if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
-                                        this.UnknownNode(((object)(dbRibbonToggleButton)));
+                                        this.UnknownNode(dbRibbonToggleButton);
                                     }
                                 }
                             }
@@ -893,12 +893,12 @@ namespace EvnoTec.ZaldeLix.Customization {
                             dbRibbonToggleButton.SerializedRevision = this.LoadRevision(false, true);
                         }
                         else {
-                            this.UnknownNode(((object)(dbRibbonToggleButton)));
+                            this.UnknownNode(dbRibbonToggleButton);
                         }
                     }
                 }
                 else {
-                    this.UnknownNode(((object)(dbRibbonToggleButton)));
+                    this.UnknownNode(dbRibbonToggleButton);
                 }
                 this.Reader.MoveToContent();
             }
@@ -938,7 +938,7 @@ namespace EvnoTec.ZaldeLix.Customization {
                         }
                         else {
                             if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
-                                this.UnknownNode(((object)(dbRibbonSeparator)));
+                                this.UnknownNode(dbRibbonSeparator);
                             }
                         }
                     }
@@ -970,12 +970,12 @@ namespace EvnoTec.ZaldeLix.Customization {
                             dbRibbonSeparator.SerializedRevision = this.LoadRevision(false, true);
                         }
                         else {
-                            this.UnknownNode(((object)(dbRibbonSeparator)));
+                            this.UnknownNode(dbRibbonSeparator);
                         }
                     }
                 }
                 else {
-                    this.UnknownNode(((object)(dbRibbonSeparator)));
+                    this.UnknownNode(dbRibbonSeparator);
                 }
                 this.Reader.MoveToContent();
             }

@@ -8,9 +8,9 @@ namespace EvnoTec.ZaldeLix.Customization {
                 return;
             }
             if (((bCheckXsi == true) 
-                        && (((System.Xml.XmlQualifiedName)(this.GetXsiType()) != null) 
+                        && ((this.GetXsiType() != null) 
                         && ((this.GetXsiType().Name == this.ToolbarRoot) == false)))) { 
-                throw this.CreateUnknownTypeException(((System.Xml.XmlQualifiedName)(this.GetXsiType())));
+                throw this.CreateUnknownTypeException(this.GetXsiType());
             }
             while (base.Reader.MoveToNextAttribute()) {
                 if (((this.IsXmlnsAttribute(base.Reader.Name) != true) 
@@ -51,10 +51,10 @@ namespace EvnoTec.ZaldeLix.Customization {
                 return;
             }
             if (((bCheckXsi == true) 
-                        && (((System.Xml.XmlQualifiedName)(this.GetXsiType()) != null) 
+                        && ((this.GetXsiType() != null) 
                         && (((this.GetXsiType().Name == this.QuickPropertiesRoot) 
                         || (this.GetXsiType().Name == this.RolloverTooltipRoot)) == false)))) { 
-                throw this.CreateUnknownTypeException(((System.Xml.XmlQualifiedName)(this.GetXsiType())));
+                throw this.CreateUnknownTypeException(this.GetXsiType());
             }
             while (base.Reader.MoveToNextAttribute()) {
                 if (((this.IsXmlnsAttribute(base.Reader.Name) != true) 
@@ -105,9 +105,9 @@ namespace EvnoTec.ZaldeLix.Customization {
                 return null;
             }
             if (((bCheckXsi == true) 
-                        && (((System.Xml.XmlQualifiedName)(this.GetXsiType()) != null) 
+                        && ((this.GetXsiType() != null) 
                         && ((this.GetXsiType().Name == this.QuickObjectType) == false)))) { 
-                throw this.CreateUnknownTypeException(((System.Xml.XmlQualifiedName)(this.GetXsiType())));
+                throw this.CreateUnknownTypeException(this.GetXsiType());
             }
             
             ObjectType o = new ObjectType();
@@ -240,9 +240,9 @@ namespace EvnoTec.ZaldeLix.Customization {
                 return null;
             }
             if (((bCheckXsi == true) 
-                        && (((System.Xml.XmlQualifiedName)(this.GetXsiType()) != null) 
+                        && ((this.GetXsiType() != null) 
                         && ((this.GetXsiType().Name == this.QuickObjectPropertyCategory) == false)))) { 
-                throw this.CreateUnknownTypeException(((System.Xml.XmlQualifiedName)(this.GetXsiType())));
+                throw this.CreateUnknownTypeException(this.GetXsiType());
             }
             
             ObjectPropertyCategory o = new ObjectPropertyCategory();
@@ -356,9 +356,9 @@ namespace EvnoTec.ZaldeLix.Customization {
                 return null;
             }
             if (((bCheckXsi == true) 
-                        && (((System.Xml.XmlQualifiedName)(this.GetXsiType()) != null) 
+                        && ((this.GetXsiType() != null) 
                         && ((this.GetXsiType().Name == this.QuickObjectProperty) == false)))) { 
-                throw this.CreateUnknownTypeException(((System.Xml.XmlQualifiedName)(this.GetXsiType())));
+                throw this.CreateUnknownTypeException(this.GetXsiType());
             }
             
             ObjectProperty o = new ObjectProperty();
@@ -427,9 +427,9 @@ namespace EvnoTec.ZaldeLix.Customization {
                 return null;
             }
             if (((bCheckXsi == true) 
-                        && (((System.Xml.XmlQualifiedName)(this.GetXsiType()) != null) 
+                        && ((this.GetXsiType() != null) 
                         && ((this.GetXsiType().Name == this.Toolbar) == false)))) { 
-                throw this.CreateUnknownTypeException(((System.Xml.XmlQualifiedName)(this.GetXsiType())));
+                throw this.CreateUnknownTypeException(this.GetXsiType());
             }
             
             Toolbar o = new Toolbar();
@@ -566,9 +566,9 @@ namespace EvnoTec.ZaldeLix.Customization {
                 return null;
             }
             if (((bCheckXsi == true) 
-                        && (((System.Xml.XmlQualifiedName)(this.GetXsiType()) != null) 
+                        && ((this.GetXsiType() != null) 
                         && ((this.GetXsiType().Name == this.ToolbarControl) == false)))) { 
-                throw this.CreateUnknownTypeException(((System.Xml.XmlQualifiedName)(this.GetXsiType())));
+                throw this.CreateUnknownTypeException(this.GetXsiType());
             }
             
             ToolbarControl o = new ToolbarControl();
@@ -745,9 +745,9 @@ namespace EvnoTec.ZaldeLix.Customization {
                 return null;
             }
             if (((bCheckXsi == true) 
-                        && (((System.Xml.XmlQualifiedName)(this.GetXsiType()) != null) 
+                        && ((this.GetXsiType() != null) 
                         && ((this.GetXsiType().Name == this.ToolbarFlyout) == false)))) { 
-                throw this.CreateUnknownTypeException(((System.Xml.XmlQualifiedName)(this.GetXsiType())));
+                throw this.CreateUnknownTypeException(this.GetXsiType());
             }
             
             ToolbarFlyout o = new ToolbarFlyout();
@@ -845,9 +845,9 @@ namespace EvnoTec.ZaldeLix.Customization {
                 return null;
             }
             if (((bCheckXsi == true) 
-                        && (((System.Xml.XmlQualifiedName)(this.GetXsiType()) != null) 
+                        && ((this.GetXsiType() != null) 
                         && ((this.GetXsiType().Name == this.ToolbarButton) == false)))) { 
-                throw this.CreateUnknownTypeException(((System.Xml.XmlQualifiedName)(this.GetXsiType())));
+                throw this.CreateUnknownTypeException(this.GetXsiType());
             }
             
             ToolbarButton o = new ToolbarButton();
@@ -941,9 +941,9 @@ namespace EvnoTec.ZaldeLix.Customization {
                 return;
             }
             if (((bCheckXsi == true) 
-                        && (((System.Xml.XmlQualifiedName)(this.GetXsiType()) != null) 
+                        && ((this.GetXsiType() != null) 
                         && ((this.GetXsiType().Name == this.ScreenMenuRoot) == false)))) { 
-                throw this.CreateUnknownTypeException(((System.Xml.XmlQualifiedName)(this.GetXsiType())));
+                throw this.CreateUnknownTypeException(this.GetXsiType());
             }
 
             while (base.Reader.MoveToNextAttribute()) {

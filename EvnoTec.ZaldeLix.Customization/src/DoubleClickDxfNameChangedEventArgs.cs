@@ -2,7 +2,7 @@ namespace EvnoTec.ZaldeLix.Customization
 {
 	public sealed class DoubleClickDxfNameChangedEventArgs : EventArgsDataMgd
 	{
-		public string OldDoubleClickDxfName => (string)base.Str["mOldDoubleClickDxfName"];
+		public string OldDoubleClickDxfName => base.Str["mOldDoubleClickDxfName"];
 
 		public DoubleClickAction DoubleClickActionChanged => (DoubleClickAction)base.ValueForDoubleClickAction["mDcaChanged"];
 

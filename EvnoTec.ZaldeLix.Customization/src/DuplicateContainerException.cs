@@ -4,7 +4,7 @@ namespace EvnoTec.ZaldeLix.Customization
 	{
 		public bool IsAliasConflict => base.Str["mConflictingAliasName"] != null;
 
-		public string ConflictingAliasName => (string)base.Str["mConflictingAliasName"];
+		public string ConflictingAliasName => base.Str["mConflictingAliasName"];
 
 		public DuplicateContainerException()
 		{

@@ -2,9 +2,9 @@ namespace EvnoTec.ZaldeLix.Customization
 {
 	public sealed class ImageUpdatedEventArgs : EventArgsDataMgd
 	{
-		public string OldImageName => (string)base.Str["mOldImage"];
+		public string OldImageName => base.Str["mOldImage"];
 
-		public string NewImageName => (string)base.Str["mNewImage"];
+		public string NewImageName => base.Str["mNewImage"];
 
 		public Macro Macro => (Macro)base.ValueForMacro["mMacro"];
 

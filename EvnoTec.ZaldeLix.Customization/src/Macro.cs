@@ -193,7 +193,7 @@ namespace EvnoTec.ZaldeLix.Customization
 			{
                 if (this.ValueForStringCollection["mTags"] == null)
 				    this.ValueForStringCollection["mTags"] = new StringCollection();
-			    return (StringCollection)this.ValueForStringCollection["mTags"];
+			    return this.ValueForStringCollection["mTags"];
 			}
 			set
 			{

@@ -2,7 +2,7 @@ namespace EvnoTec.ZaldeLix.Customization
 {
 	public sealed class MacroNameChangedEventArgs : EventArgsDataMgd
 	{
-		public string OldMacroName => (string)base.Str["mOldMacroName"];
+		public string OldMacroName => base.Str["mOldMacroName"];
 
 		public Macro MacroChanged => (Macro)base.ValueForMacro["mMacroChanged"];
 

@@ -6,7 +6,7 @@ namespace EvnoTec.ZaldeLix.Customization
 		{
 			get
 			{
-				return (string)base.Str["mOldName"];
+				return base.Str["mOldName"];
 			}
 			set
 			{

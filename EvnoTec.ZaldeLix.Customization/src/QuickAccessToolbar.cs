@@ -304,7 +304,7 @@ namespace EvnoTec.ZaldeLix.Customization
 				return;
 
 			propBag.AddProperty(this, "Name", LocalDbCuiResources.GetString("ZcUd_PropName_DisplayName"), typeof(string), Util.PROP_CAT_General, LocalDbCuiResources.GetString("ZcUd_QuickAccessToolbar_PropName_Description"), Name);
-			propBag.AddProperty(this, "Description", LocalDbCuiResources.GetString("ZcUd_PropDescription_DisplayName"), typeof(string), Util.PROP_CAT_General, LocalDbCuiResources.GetString("ZcUd_QuickAccessToolbar_PropDescription_Description"), (object)Description);
+			propBag.AddProperty(this, "Description", LocalDbCuiResources.GetString("ZcUd_PropDescription_DisplayName"), typeof(string), Util.PROP_CAT_General, LocalDbCuiResources.GetString("ZcUd_QuickAccessToolbar_PropDescription_Description"), Description);
 
 			string alias_description = LocalDbCuiResources.GetString("ZcUd_QuickAccessToolbar_PropAlias_Description");
 			propBag.AddProperty(this, "Aliases", LocalDbCuiResources.GetString("ZcUd_PropAlias_DisplayName"), CustomizationSection.ReadOnly ? typeof(string) : typeof(string[]), Util.PROP_CAT_Advanced, alias_description, Aliases, "EvnoTec.ZaldeLix.Customization.AliasEditor", PropertyConverters.StringCollectionConverter);

@@ -332,7 +332,7 @@ namespace EvnoTec.ZaldeLix.Customization
 					LocalDbCuiResources.GetString("ZcUd_PropName_DisplayName"), 
 					typeof( string ), Util.PROP_CAT_Display_Name,
 					LocalDbCuiResources.GetString( "ZcUd_PopMenuItem_PropName_Description" ), 
-					(object) Name );
+					Name );
 			}
 
 			addProperties(propBag, false, true);

@@ -2,7 +2,7 @@ namespace EvnoTec.ZaldeLix.Customization
 {
 	public sealed class ToolbarNameChangedEventArgs : EventArgsDataMgd
 	{
-		public string OldToolbarName => (string)base.Str["mOldToolbarName"];
+		public string OldToolbarName => base.Str["mOldToolbarName"];
 
 		public Toolbar ToolbarChanged => (Toolbar)base.ValueForToolbar["mToolbarChanged"];
 
