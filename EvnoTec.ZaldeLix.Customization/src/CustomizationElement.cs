@@ -13,7 +13,7 @@ namespace EvnoTec.ZaldeLix.Customization
 			{
 				if (Parent == null) //The element is not connected to a tree yet. Issue ID will be called
 									//when this element is connected to the tree
-					Str["mUid"] = value;
+					Str[UidString] = value;
 				else
 				{
 					string oldElementID = Str[UidString];

@@ -34,7 +34,7 @@ namespace EvnoTec.ZaldeLix.Customization
         /// </summary>
         private static bool isCapsLockDown()
         {
-            return ((GetKeyState(0x14) & 0xffff) != 0);
+            return ((GetKeyState((int)Keys.CapsLock) & 0xffff) != 0);
         }
 
         /// <summary>
@@ -403,55 +403,55 @@ namespace EvnoTec.ZaldeLix.Customization
         {
             KeysTable = new Hashtable();
 
-            AddCodeToTable(0x1b/*Escape*/);
-            AddCodeToTable(0xe2/*OemBackslash*/);
-            AddCodeToTable(0xdd/*OemCloseBrackets*/);
-            AddCodeToTable(0xdb/*OemOpenBrackets*/);
-            AddCodeToTable(0xbc/*Oemcomma*/);
-            AddCodeToTable(0xbd/*OemMinus*/);
-            AddCodeToTable(0xbe/*OemPeriod*/);
-            AddCodeToTable(0xbb/*OemPlus*/);
-            AddCodeToTable(0xbf/*OemQuestion*/);
-            AddCodeToTable(0xde/*OemQuotes*/);
-            AddCodeToTable(0xba/*OemSemicolon*/);
-            AddCodeToTable(0xc0/*Oemtilde*/);
-            AddCodeToTable(0x21/*PageUp*/);
-            AddCodeToTable(0x22/*PageDown*/);
-            AddCodeToTable(0x23/*End*/);
-            AddCodeToTable(0x24/*Home*/);      
-            AddCodeToTable(0x25/*Left*/);  
-            AddCodeToTable(0x26/*Up*/);      
+            AddCodeToTable((uint)Keys.Escape);
+            AddCodeToTable((uint)Keys.OemBackslash);
+            AddCodeToTable((uint)Keys.OemCloseBrackets);
+            AddCodeToTable((uint)Keys.OemOpenBrackets);
+            AddCodeToTable((uint)Keys.Oemcomma);
+            AddCodeToTable((uint)Keys.OemMinus);
+            AddCodeToTable((uint)Keys.OemPeriod);
+            AddCodeToTable((uint)Keys.Oemplus);
+            AddCodeToTable((uint)Keys.OemQuestion);
+            AddCodeToTable((uint)Keys.OemQuotes);
+            AddCodeToTable((uint)Keys.OemSemicolon);
+            AddCodeToTable((uint)Keys.Oemtilde);
+            AddCodeToTable((uint)Keys.PageUp);
+            AddCodeToTable((uint)Keys.PageDown);
+            AddCodeToTable((uint)Keys.End);
+            AddCodeToTable((uint)Keys.Home);      
+            AddCodeToTable((uint)Keys.Left);  
+            AddCodeToTable((uint)Keys.Up);      
             
-            AddCodeToTable(0x27/*Right*/);       
-            AddCodeToTable(0x28/*Down*/);
-            AddCodeToTable(0x2d/*Insert*/);
-            AddCodeToTable(0x2e/*Delete*/);
+            AddCodeToTable((uint)Keys.Right);       
+            AddCodeToTable((uint)Keys.Down);
+            AddCodeToTable((uint)Keys.Insert);
+            AddCodeToTable((uint)Keys.Delete);
 
             // NumPad-0~NumPad-9
-            AddCodeToTable(0x60/*NumPad0*/);        
-            AddCodeToTable(0x61/*NumPad1*/);        
-            AddCodeToTable(0x62/*NumPad2*/);        
-            AddCodeToTable(0x63/*NumPad3*/);        
-            AddCodeToTable(0x64/*NumPad4*/);        
-            AddCodeToTable(0x65/*NumPad5*/);        
-            AddCodeToTable(0x66/*NumPad6*/);        
-            AddCodeToTable(0x67/*NumPad7*/);        
-            AddCodeToTable(0x68/*NumPad8*/);        
-            AddCodeToTable(0x69/*NumPad9*/);
+            AddCodeToTable((uint)Keys.NumPad0);        
+            AddCodeToTable((uint)Keys.NumPad1);        
+            AddCodeToTable((uint)Keys.NumPad2);        
+            AddCodeToTable((uint)Keys.NumPad3);        
+            AddCodeToTable((uint)Keys.NumPad4);        
+            AddCodeToTable((uint)Keys.NumPad5);        
+            AddCodeToTable((uint)Keys.NumPad6);        
+            AddCodeToTable((uint)Keys.NumPad7);        
+            AddCodeToTable((uint)Keys.NumPad8);        
+            AddCodeToTable((uint)Keys.NumPad9);
                                        
             // Functionkeys F1-F12
-            AddCodeToTable(0x70/*F1*/);  
-            AddCodeToTable(0x71/*F2*/);  
-            AddCodeToTable(0x72/*F3*/);  
-            AddCodeToTable(0x73/*F4*/);  
-            AddCodeToTable(0x74/*F5*/);   
-            AddCodeToTable(0x75/*F6*/);    
-            AddCodeToTable(0x76/*F7*/);    
-            AddCodeToTable(0x77/*F8*/);    
-            AddCodeToTable(0x78/*F9*/);    
-            AddCodeToTable(0x79/*F10*/);   
-            AddCodeToTable(0x7a/*F11*/);
-            AddCodeToTable(0x7b/*F12*/);
+            AddCodeToTable((uint)Keys.F1);  
+            AddCodeToTable((uint)Keys.F2);  
+            AddCodeToTable((uint)Keys.F3);  
+            AddCodeToTable((uint)Keys.F4);  
+            AddCodeToTable((uint)Keys.F5);   
+            AddCodeToTable((uint)Keys.F6);    
+            AddCodeToTable((uint)Keys.F7);    
+            AddCodeToTable((uint)Keys.F8);    
+            AddCodeToTable((uint)Keys.F9);    
+            AddCodeToTable((uint)Keys.F10);   
+            AddCodeToTable((uint)Keys.F11);
+            AddCodeToTable((uint)Keys.F12);
 
             return KeysTable;
         }
@@ -485,7 +485,7 @@ namespace EvnoTec.ZaldeLix.Customization
             uint ascKeyCode = 0;
             if (keys == KeyShift)
             {
-                return 0x10010;//OverrideKey.MODIFIER_SHIFT = 0x00010000    VK_SHIFT = 0x10
+                return OverrideKey.MODIFIER_SHIFT | (uint)Keys.ShiftKey;
             }
             if (AcceleratorKeyCombo.ParseKeyCode(keys, ref mods, ref ascKeyCode))
             {
