@@ -66,15 +66,15 @@ namespace EvnoTec.ZaldeLix.Customization
             ValueForBoolean["mTopJustify"] = true;
         }
 
-        internal override void GetMenuMacros(Collection<MenuMacro> dbMenuMacroCollction)
+        internal override void GetMenuMacros(Collection<MenuMacro> dbMenuMacroCollection)
         {
-            if (dbMenuMacroCollction == null)
+            if (dbMenuMacroCollection == null)
                 return;
 
             foreach (RibbonItem ribbonItem in this.Items)
             {
                 if (ribbonItem != null)
-                    ribbonItem.GetMenuMacros(dbMenuMacroCollction);
+                    ribbonItem.GetMenuMacros(dbMenuMacroCollection);
             }
         }
 

@@ -93,14 +93,14 @@ namespace EvnoTec.ZaldeLix.Customization
             return this.MenuMacroReference;
         }
 
-        internal override void GetMenuMacros(Collection<MenuMacro> dbMenuMacroCollction)
+        internal override void GetMenuMacros(Collection<MenuMacro> dbMenuMacroCollection)
         {
-            if (dbMenuMacroCollction == null)
+            if (dbMenuMacroCollection == null)
                 return;
 
             MenuMacro macro = this.MenuMacroReference;
             if (macro != null)
-                dbMenuMacroCollction.Add(macro);
+                dbMenuMacroCollection.Add(macro);
         }
 
         internal override void PostProcess(ElementBase parent)

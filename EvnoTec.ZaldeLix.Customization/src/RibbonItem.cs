@@ -82,12 +82,12 @@ namespace EvnoTec.ZaldeLix.Customization
 			return null;
 		}
 
-		internal virtual void GetMenuMacros(Collection<MenuMacro> dbMenuMacroCollction)
+		internal virtual void GetMenuMacros(Collection<MenuMacro> dbMenuMacroCollection)
 		{
 			MenuMacro macro = GetMenuMacro();
-			if (dbMenuMacroCollction != null && macro != null)
+			if (dbMenuMacroCollection != null && macro != null)
 			{
-				dbMenuMacroCollction.Add(macro);
+				dbMenuMacroCollection.Add(macro);
 			}
 		}
 

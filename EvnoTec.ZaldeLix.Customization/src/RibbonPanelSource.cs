@@ -148,15 +148,15 @@ namespace EvnoTec.ZaldeLix.Customization
 			}
 		}
 
-		internal override void GetMenuMacros(Collection<MenuMacro> dbMenuMacroCollction)
+		internal override void GetMenuMacros(Collection<MenuMacro> dbMenuMacroCollection)
 		{
-			if (dbMenuMacroCollction == null)
+			if (dbMenuMacroCollection == null)
 			{
 				return;
 			}
 			foreach (RibbonItem item in Items)
 			{
-				item?.GetMenuMacros(dbMenuMacroCollction);
+				item?.GetMenuMacros(dbMenuMacroCollection);
 			}
 		}
 

@@ -45,9 +45,9 @@ namespace EvnoTec.ZaldeLix.Customization
 			ValueForBoolean["RibbonRow_mbIsInSlideoutPanel"] = false;
 		}
 
-		internal override void GetMenuMacros(Collection<MenuMacro> dbMenuMacroCollction)
+		internal override void GetMenuMacros(Collection<MenuMacro> dbMenuMacroCollection)
 		{
-			if (dbMenuMacroCollction == null)
+			if (dbMenuMacroCollection == null)
 			{
 				return;
 			}
@@ -55,7 +55,7 @@ namespace EvnoTec.ZaldeLix.Customization
 			{
 				if (item != null)
 				{
-					item.GetMenuMacros(dbMenuMacroCollction);
+					item.GetMenuMacros(dbMenuMacroCollection);
 				}
 			}
 		}

@@ -257,9 +257,9 @@ namespace EvnoTec.ZaldeLix.Customization
 			ImageUpdated?.Invoke(this, new ImageUpdatedEventArgs(oldImage, newImage));
 		}
 
-		internal override void GetMenuMacros(System.Collections.ObjectModel.Collection<MenuMacro> dbMenuMacroCollction)
+		internal override void GetMenuMacros(System.Collections.ObjectModel.Collection<MenuMacro> dbMenuMacroCollection)
 		{
-			if (dbMenuMacroCollction == null)
+			if (dbMenuMacroCollection == null)
 			{
 				return;
 			}
@@ -268,7 +268,7 @@ namespace EvnoTec.ZaldeLix.Customization
 			{
 				if (item != null)
 				{
-					item.GetMenuMacros(dbMenuMacroCollction);
+					item.GetMenuMacros(dbMenuMacroCollection);
 				}
 			}
 		}
