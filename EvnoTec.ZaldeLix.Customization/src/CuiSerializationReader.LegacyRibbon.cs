@@ -18,8 +18,7 @@ namespace EvnoTec.ZaldeLix.Customization
 
             if (bCanNull && ReadNull())
             {
-                RibbonPanelSource obj = null;
-                return obj;
+                return null;
             }
 
             if (bCheckXsi)
@@ -203,8 +202,7 @@ namespace EvnoTec.ZaldeLix.Customization
 
             if (bCanNull && ReadNull())
             {
-                RibbonRow obj = null;
-                return obj;
+                return null;
             }
 
             if (bCheckXsi)
@@ -401,8 +399,7 @@ namespace EvnoTec.ZaldeLix.Customization
 
             if (bCanNull && ReadNull())
             {
-                RibbonCommandButton obj = null;
-                return obj;
+                return null;
             }
 
             if (bCheckXsi)
@@ -597,8 +594,7 @@ namespace EvnoTec.ZaldeLix.Customization
 
             if (bCanNull && ReadNull())
             {
-                RibbonSeparator obj = null;
-                return obj;
+                return null;
             }
 
             if (bCheckXsi)
@@ -734,8 +730,7 @@ namespace EvnoTec.ZaldeLix.Customization
 
             if (bCanNull && ReadNull())
             {
-                RibbonRowPanel obj = null;
-                return obj;
+                return null;
             }
 
             if (bCheckXsi)

@@ -529,8 +529,7 @@ namespace EvnoTec.ZaldeLix.Customization
             if (ValueForCustWrap["mImpl"] == null || string.IsNullOrEmpty(filePath)) {
                 return string.Empty;
             }
-            string name = ValueForCustWrap["mImpl"].addLooseImage(filePath, this);
-            return name;
+            return ValueForCustWrap["mImpl"].addLooseImage(filePath, this);
         }
 
         public virtual QuickAccessToolbar getQuickAccessToolbar(string uid) { 
@@ -676,8 +675,7 @@ namespace EvnoTec.ZaldeLix.Customization
             }
             // if this menu macro does not have a macro..  
             if (souMacro == null) {   
-                MenuMacro tarMenuMacro = foundMacro;     // it should have same UID both in soure and target CUIs.
-                return tarMenuMacro;
+                return foundMacro;     // it should have same UID both in soure and target CUIs.
             }
 
             // OK, now check to see if the macro exists in target CUIs based on name and command.  If it does..

@@ -187,8 +187,7 @@ namespace EvnoTec.ZaldeLix.Customization
                 else
                 {
                     //if alias is not qualified, the alias should have the menugroup
-                    MenuGroup m = Parent.Parent;
-                    return m.Name;
+                    return Parent.Parent.Name;
                 }
             }
 
