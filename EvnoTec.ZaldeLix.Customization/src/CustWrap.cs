@@ -686,11 +686,11 @@ namespace EvnoTec.ZaldeLix.Customization
 
                     if (tbFlyout != null)
                     {
-                        Toolbar ftb = null;
+                        Toolbar flyoutToolbar = null;
                         if (tbFlyout.MenuGroup.Equals(cuixDb.MenuGroup.Name,
                             StringComparison.InvariantCultureIgnoreCase))
                         {
-                            ftb = cuixDb.MenuGroup.Toolbars.FindToolbarWithAlias
+                            flyoutToolbar = cuixDb.MenuGroup.Toolbars.FindToolbarWithAlias
                                 (tbFlyout.ToolbarReference);
                         }
                         else
@@ -700,10 +700,10 @@ namespace EvnoTec.ZaldeLix.Customization
                             {
                                 continue;
                             }
-                            ftb = cw.ValueForCustomizationSection["mCustomizationSection"].MenuGroup.Toolbars
+                            flyoutToolbar = cw.ValueForCustomizationSection["mCustomizationSection"].MenuGroup.Toolbars
                                 .FindToolbarWithAlias(tbFlyout.ToolbarReference);
                         }
-                        if (ftb == null)
+                        if (flyoutToolbar == null)
                         {
                             tb.ToolbarItems.Remove(x);
                         }
@@ -1257,17 +1257,17 @@ namespace EvnoTec.ZaldeLix.Customization
             string newName = LocalDbCuiResources.GetString("IDPC_COMMAND_NAME");
             string oldName = newName;
             bool dup = true;
-            MenuMacroCollection mmc = mg.MenuMacros;
-            int itct = mmc.Count;
-            int ii = 0;
+            MenuMacroCollection macros = mg.MenuMacros;
+            int macroCount = macros.Count;
+            int suffix = 0;
             while (dup)
             {
-                ii++;
-                newName = oldName + ii.ToString();
+                suffix++;
+                newName = oldName + suffix.ToString();
                 dup = false;
-                for (int jj = 0; jj < itct; jj++)
+                for (int i = 0; i < macroCount; i++)
                 {
-                    if (String.CompareOrdinal(mmc[jj].macro.Name, newName) == 0)
+                    if (String.CompareOrdinal(macros[i].macro.Name, newName) == 0)
                     {
                         dup = true;
                         break;
@@ -1431,33 +1431,33 @@ namespace EvnoTec.ZaldeLix.Customization
             }
             // make sure we are pointing to file with an opc extension.
             string ext = System.IO.Path.GetExtension(fileIn);
-            string road = fileIn;
+            string cuixPath = fileIn;
 
             if (String.IsNullOrEmpty(ext))
             {
-                road = Path.ChangeExtension(road, CustomizationSection.EXTENSION_OPC);
+                cuixPath = Path.ChangeExtension(cuixPath, CustomizationSection.EXTENSION_OPC);
             }
             else if (!Util.IsEqualNoCase(ext, CustomizationSection.EXTENSION_OPC))
             {
                 return false;
             }
 
-            if (!File.Exists(road))
+            if (!File.Exists(cuixPath))
             {
                 // if (tbName is not fully defined) use support path to find it!
                 if (CustomizationSection.HostServices == null)
                 {
                     return false;
                 }
-                string fileName = CustomizationSection.HostServices.FindFile(road);
+                string fileName = CustomizationSection.HostServices.FindFile(cuixPath);
                 if (String.IsNullOrEmpty(fileName))
                 {
                     return false;
                 }
-                    road = fileName; // fileName is fully defined now.
+                    cuixPath = fileName; // fileName is fully defined now.
             }
 
-            if (Util.IsEqualNoCase(Path.GetFileNameWithoutExtension(road), cuixDb.CUIFileBaseName))
+            if (Util.IsEqualNoCase(Path.GetFileNameWithoutExtension(cuixPath), cuixDb.CUIFileBaseName))
             {
                 // we can't add ourselves as a partial menu
                 return false;
@@ -1465,13 +1465,13 @@ namespace EvnoTec.ZaldeLix.Customization
 
             if (PartialCUIs.Count == cuixDb.PartialCuiFiles.Count)
             {
-                if (findPartialCUI(road) != null)
+                if (findPartialCUI(cuixPath) != null)
                 {
                     // we are already added
                     return false;
                 }
             }
-            else if (cuixDb.PartialCuiFiles.Contains(road))
+            else if (cuixDb.PartialCuiFiles.Contains(cuixPath))
             {
                 // we are already added
                 return false;
@@ -1481,7 +1481,7 @@ namespace EvnoTec.ZaldeLix.Customization
             try
             {
                 // quick check to see if we have a cui file and see what the menu group name is...if it already exists, exit
-                cus = new CustomizationSection(road, true, false);
+                cus = new CustomizationSection(cuixPath, true, false);
             }
             catch (Exception)
             {
@@ -2147,18 +2147,18 @@ namespace EvnoTec.ZaldeLix.Customization
 
             // make sure we are pointing to file with an opc extension.
             string ext = System.IO.Path.GetExtension(fileIn);
-            string road = fileIn;
+            string cuixPath = fileIn;
 
             if (String.IsNullOrEmpty(ext))
             {
-                road = Path.ChangeExtension(road, CustomizationSection.EXTENSION_OPC);
+                cuixPath = Path.ChangeExtension(cuixPath, CustomizationSection.EXTENSION_OPC);
             }
             else if (!Util.IsEqualNoCase(ext, CustomizationSection.EXTENSION_OPC))
             {
                 return false;
             }
 
-            if (Util.IsEqualNoCase(Path.GetFileNameWithoutExtension(road), cuixDb.CUIFileBaseName))
+            if (Util.IsEqualNoCase(Path.GetFileNameWithoutExtension(cuixPath), cuixDb.CUIFileBaseName))
             {
                 // we can't remove ourselves as a partial menu
                 return false;
@@ -2166,15 +2166,15 @@ namespace EvnoTec.ZaldeLix.Customization
 
             // Check to see if the CUI is loaded AND if pointing to a file that exists...
             // if so then unload it first and then try to delete it this time from the list.
-            CustWrap partialFile = findPartialCUI(road);
+            CustWrap partialFile = findPartialCUI(cuixPath);
             if (partialFile == null)
             {
                 // press on and try to delete it again.
                 try
                 {
-                    if (File.Exists(road))
+                    if (File.Exists(cuixPath))
                     {
-                        CustomizationSection cs = new CustomizationSection(road);
+                        CustomizationSection cs = new CustomizationSection(cuixPath);
                         if (cs != null)
                         {
                             partialFile = cs.CUI;
@@ -2192,7 +2192,7 @@ namespace EvnoTec.ZaldeLix.Customization
                 return RemovePartialMenu(partialFile);
             }
 
-            cuixDb.HeaderSection.CommonConfiguration.CommonItems.PartialMenuCollection.Remove(road);
+            cuixDb.HeaderSection.CommonConfiguration.CommonItems.PartialMenuCollection.Remove(cuixPath);
             if (!String.IsNullOrEmpty(menuGroupName))
             {
                 removeMenuGroupItemsFromAllWorkspaces(menuGroupName);
@@ -2456,39 +2456,39 @@ namespace EvnoTec.ZaldeLix.Customization
             }
             dbWs.Name = Name;
 
-            TypeConverter bb = TypeDescriptor.GetConverter(typeof(OnOffIgnoreToggle));
-            TypeConverter mm = TypeDescriptor.GetConverter(typeof(ModelLayoutIgnoreToggle));
-            TypeConverter aa = TypeDescriptor.GetConverter(typeof(ApplicationAndDrawingStatusBarsToggle));
-            TypeConverter cc = TypeDescriptor.GetConverter(typeof(MenuBarToggle));
+            TypeConverter onOffConverter = TypeDescriptor.GetConverter(typeof(OnOffIgnoreToggle));
+            TypeConverter modelLayoutConverter = TypeDescriptor.GetConverter(typeof(ModelLayoutIgnoreToggle));
+            TypeConverter statusBarsConverter = TypeDescriptor.GetConverter(typeof(ApplicationAndDrawingStatusBarsToggle));
+            TypeConverter menuBarConverter = TypeDescriptor.GetConverter(typeof(MenuBarToggle));
             
             
             if (screenMenus != null)
             {
-                dbWs.ScreenMenus = (OnOffIgnoreToggle)bb.ConvertFromInvariantString(screenMenus);
+                dbWs.ScreenMenus = (OnOffIgnoreToggle)onOffConverter.ConvertFromInvariantString(screenMenus);
             }
             if (scrollBars != null)
             {
-                dbWs.ScrollBars = (OnOffIgnoreToggle)bb.ConvertFromInvariantString(scrollBars);
+                dbWs.ScrollBars = (OnOffIgnoreToggle)onOffConverter.ConvertFromInvariantString(scrollBars);
             }
             if (layoutModelTabs != null)
             {
-                dbWs.LayoutModelTabs = (OnOffIgnoreToggle)bb.ConvertFromInvariantString(layoutModelTabs);
+                dbWs.LayoutModelTabs = (OnOffIgnoreToggle)onOffConverter.ConvertFromInvariantString(layoutModelTabs);
             }
             if (startOn != null)
             {
-                dbWs.StartOn = (ModelLayoutIgnoreToggle)mm.ConvertFromInvariantString(startOn);
+                dbWs.StartOn = (ModelLayoutIgnoreToggle)modelLayoutConverter.ConvertFromInvariantString(startOn);
             }
             if (statusBar != null)
             {
-                dbWs.StatusBar = (ApplicationAndDrawingStatusBarsToggle)aa.ConvertFromInvariantString(statusBar);
+                dbWs.StatusBar = (ApplicationAndDrawingStatusBarsToggle)statusBarsConverter.ConvertFromInvariantString(statusBar);
             }
             if (navigationBar != null)
             {
-                dbWs.NavigationBar = (OnOffIgnoreToggle)bb.ConvertFromInvariantString(navigationBar);
+                dbWs.NavigationBar = (OnOffIgnoreToggle)onOffConverter.ConvertFromInvariantString(navigationBar);
             }
             if (menuBar != null)
             {
-                dbWs.MenuBar = (MenuBarToggle)cc.ConvertFromInvariantString(menuBar);
+                dbWs.MenuBar = (MenuBarToggle)menuBarConverter.ConvertFromInvariantString(menuBar);
             }
              dbWs.Script = script;
 
