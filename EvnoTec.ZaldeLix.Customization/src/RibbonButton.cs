@@ -148,8 +148,8 @@ namespace EvnoTec.ZaldeLix.Customization
 			string idDesc = string.Format(LocalDbCuiResources.GetString("ZcUd_RibbonToggleButton_PropertyElementID_Description"), resConsts);
 			propBag.AddProperty(this, "ElementID", LocalDbCuiResources.GetString("ZcUd_PropElementID_DisplayName"), typeof(string), Util.PROP_CAT_Advanced, idDesc, ElementID, true);
 			propBag.AddProperty(this, "Text", LocalDbCuiResources.GetString("ZcUd_PropDisplayText_DisplayName"), typeof(string), Util.PROP_CAT_Display_Name, LocalDbCuiResources.GetString("ZcUd_RibbonTabSource_PropDisplayText_Description"), Text);
-			bool disbale = (Parent != null && Parent is RibbonFoldPanel) ? true : false;
-			propBag.AddProperty(this, "ButtonStyle", LocalDbCuiResources.GetString("ZcUd_PropButtonStyle_DisplayName"), typeof(RibbonButtonStyle), Util.PROP_CAT_Appearance, LocalDbCuiResources.GetString("ZcUd_RibbonToggleButton_PropertyButtonStyle_Description"), ButtonStyle, "", PropertyConverters.RibbonButtonStyleConverter, disbale);
+			bool isReadOnly = (Parent != null && Parent is RibbonFoldPanel) ? true : false;
+			propBag.AddProperty(this, "ButtonStyle", LocalDbCuiResources.GetString("ZcUd_PropButtonStyle_DisplayName"), typeof(RibbonButtonStyle), Util.PROP_CAT_Appearance, LocalDbCuiResources.GetString("ZcUd_RibbonToggleButton_PropertyButtonStyle_Description"), ButtonStyle, "", PropertyConverters.RibbonButtonStyleConverter, isReadOnly);
 			propBag.AddProperty(this, "KeyTip", LocalDbCuiResources.GetString("ZcUd_PropKeyHints_DisplayName"), typeof(string), Util.PROP_CAT_Access, LocalDbCuiResources.GetString("ZcUd_RibbonSplitButton_PropKeyHints_Description"), KeyTip);
 			propBag.AddProperty(this, "GroupName", LocalDbCuiResources.GetString("ZcUd_PropGroupName_DisplayName"), typeof(string), Util.PROP_CAT_Appearance, LocalDbCuiResources.GetString("ZcUd_RibbonCommandButton_PropGroupName_Description"), GroupName);
 		}

@@ -77,8 +77,8 @@ namespace EvnoTec.ZaldeLix.Customization
             propBag.AddProperty(this, "Text", LocalDbCuiResources.GetString("ZcUd_PropDisplayText_DisplayName"), typeof(string), Util.PROP_CAT_Display_Name, LocalDbCuiResources.GetString("ZcUd_RibbonTabSource_PropDisplayText_Description"), Text);
             string sDesc = LocalDbCuiResources.GetString("ZcUd_RibbonToggleButton_PropertyElementID_Description");
             propBag.AddProperty(this, "ElementID", LocalDbCuiResources.GetString("ZcUd_PropElementID_DisplayName"), typeof(string), Util.PROP_CAT_Advanced, sDesc, ElementID, true);
-            bool isInDockingPane = Parent != null && Parent is RibbonFoldPanel;
-            propBag.AddProperty(this, "ButtonStyle", LocalDbCuiResources.GetString("ZcUd_PropButtonStyle_DisplayName"), typeof(RibbonButtonStyle), Util.PROP_CAT_Appearance, LocalDbCuiResources.GetString("ZcUd_RibbonToggleButton_PropertyButtonStyle_Description"), ButtonStyle, "", PropertyConverters.RibbonButtonStyleConverter, isInDockingPane);
+            bool isReadOnly = Parent != null && Parent is RibbonFoldPanel;
+            propBag.AddProperty(this, "ButtonStyle", LocalDbCuiResources.GetString("ZcUd_PropButtonStyle_DisplayName"), typeof(RibbonButtonStyle), Util.PROP_CAT_Appearance, LocalDbCuiResources.GetString("ZcUd_RibbonToggleButton_PropertyButtonStyle_Description"), ButtonStyle, "", PropertyConverters.RibbonButtonStyleConverter, isReadOnly);
             propBag.AddProperty(this, "KeyTip", LocalDbCuiResources.GetString("ZcUd_PropKeyHints_DisplayName"), typeof(string), Util.PROP_CAT_Access, LocalDbCuiResources.GetString("ZcUd_RibbonSplitButton_PropKeyHints_Description"), KeyTip);
         }
         public override void Replace(CustomizationElement element)

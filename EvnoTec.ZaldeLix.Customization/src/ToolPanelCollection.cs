@@ -225,7 +225,7 @@ namespace EvnoTec.ZaldeLix.Customization
                 i = IndexOf(insertBefore);
 
             //determine if the tool panel is there.  Use the name and all aliases
-            ToolPanel f = null;
+            ToolPanel toolPanel = null;
             string dupAlias = null;
             bool bIsDuplicate = !IsNameFree(sourceToolbar.Name);
 
@@ -233,8 +233,8 @@ namespace EvnoTec.ZaldeLix.Customization
             {
                 foreach (string a in sourceToolbar.Aliases)
                 {
-                    f = FindToolPanelWithAlias(a);
-                    if (f != null)
+                    toolPanel = FindToolPanelWithAlias(a);
+                    if (toolPanel != null)
                     {
                         bIsDuplicate = true;
                         dupAlias = a;
@@ -260,59 +260,59 @@ namespace EvnoTec.ZaldeLix.Customization
                     string newName = LocalDbCuiResources.GetString(@"ID_MENU0048") + @" " + sourceToolbar.Name.ToString();
 
                     //While the name is in use...
-                    string alias1 = newName.Trim();
-                    alias1 = alias1.Replace(" ", "_");
-                    while (!IsNameFree(newName) || FindToolPanelWithAlias(alias1) != null)
+                    string newAlias = newName.Trim();
+                    newAlias = newAlias.Replace(" ", "_");
+                    while (!IsNameFree(newName) || FindToolPanelWithAlias(newAlias) != null)
                     {
                         count++;
                         newName = LocalDbCuiResources.GetString(@"ID_MENU0048") + @" " + sourceToolbar.Name.ToString() + count.ToString(); 
-                        alias1 = newName.Trim();
-                        alias1 = alias1.Replace(" ", "_");
+                        newAlias = newName.Trim();
+                        newAlias = newAlias.Replace(" ", "_");
                     }
 
                     //clone the toolbar
-                    f = new ToolPanel(sourceToolbar, Owner, i);
+                    toolPanel = new ToolPanel(sourceToolbar, Owner, i);
 
                     //set its name to the modified string
-                    f.Name = newName;
+                    toolPanel.Name = newName;
                     // if any aliases are dups, remove them
-                    if (f.Aliases != null)
-                        for (int nRemoveAlias = f.Aliases.Count - 1; nRemoveAlias >= 0; nRemoveAlias -= 1)
-                            if (FindToolPanelWithAlias(f.Aliases[nRemoveAlias]) != null)
-                                f.Aliases.Remove(nRemoveAlias);
+                    if (toolPanel.Aliases != null)
+                        for (int nRemoveAlias = toolPanel.Aliases.Count - 1; nRemoveAlias >= 0; nRemoveAlias -= 1)
+                            if (FindToolPanelWithAlias(toolPanel.Aliases[nRemoveAlias]) != null)
+                                toolPanel.Aliases.Remove(nRemoveAlias);
 
                     // since the new toolpanel now has a new name, add an alias for it
-                    f.Aliases?.Add(alias1);
+                    toolPanel.Aliases?.Add(newAlias);
                 }
                 else if (action == ContainerCloneAction.Replace)
                 {
                     //find the local toolpanel
-                    if (f == null)
-                        f = FindToolPanelWithName(sourceToolbar.Name.ToString());
+                    if (toolPanel == null)
+                        toolPanel = FindToolPanelWithName(sourceToolbar.Name.ToString());
                     //Replace the values in the local toolpanel
-                    if (f != null)
-                        f.Replace(sourceToolbar);
+                    if (toolPanel != null)
+                        toolPanel.Replace(sourceToolbar);
                 }
             }
             else
                 //If the toolbar is not dealing with a duplicate, just create the new one.
-                f = new ToolPanel(sourceToolbar, Owner, i);
+                toolPanel = new ToolPanel(sourceToolbar, Owner, i);
 
             //now we can deal with the objects contained within the toolbar
             foreach (object obj in sourceToolbar.ToolbarItems)
             {
                 if (obj is ToolbarButton)
-                    new ToolbarButton((ToolbarButton)obj, f, -1);
+                    new ToolbarButton((ToolbarButton)obj, toolPanel, -1);
                 if (obj is ToolbarFlyout)
-                    new ToolbarFlyout((ToolbarFlyout)obj, f, -1);
+                    new ToolbarFlyout((ToolbarFlyout)obj, toolPanel, -1);
                 if (obj is ToolbarControl)
-                    new ToolbarControl((ToolbarControl)obj, f, -1);
+                    new ToolbarControl((ToolbarControl)obj, toolPanel, -1);
             }
 
-            if (f != null)
-                f.SetIsModified();
+            if (toolPanel != null)
+                toolPanel.SetIsModified();
 
-            return f;
+            return toolPanel;
 
         }
 
