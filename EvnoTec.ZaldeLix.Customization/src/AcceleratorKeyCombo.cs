@@ -77,21 +77,21 @@ namespace EvnoTec.ZaldeLix.Customization
         {
             if (string.IsNullOrEmpty(keyIn))
                 return AcceleratorKey.NONE;
-            string str1 = "";
+            string modifierName = "";
             string upper = keyIn.ToUpper();
-            string[] str2 = upper.Split(new char[] { '+' });
-            if (StringArrayUtilities.Contains(str2, AcceleratorKey.SHIFT.ToString(), true))
-                str1 += "SHIFT";
-            if (StringArrayUtilities.Contains(str2, AcceleratorKey.CTRL.ToString(), true))
-                str1 += "CTRL";
-            if (StringArrayUtilities.Contains(str2, AcceleratorKey.ALT.ToString(), true))
-                str1 += "ALT";
-            if (str1.Length <= 0)
+            string[] parts = upper.Split(new char[] { '+' });
+            if (StringArrayUtilities.Contains(parts, AcceleratorKey.SHIFT.ToString(), true))
+                modifierName += "SHIFT";
+            if (StringArrayUtilities.Contains(parts, AcceleratorKey.CTRL.ToString(), true))
+                modifierName += "CTRL";
+            if (StringArrayUtilities.Contains(parts, AcceleratorKey.ALT.ToString(), true))
+                modifierName += "ALT";
+            if (modifierName.Length <= 0)
                 return AcceleratorKey.NONE;
             AcceleratorKey modifierKey = AcceleratorKey.NONE;
             foreach (Enum enumValue in Enum.GetValues(typeof(AcceleratorKey)))
             {
-                if (enumValue.ToString() == str1)
+                if (enumValue.ToString() == modifierName)
                 {
                     modifierKey = (AcceleratorKey)enumValue;
                     break;
@@ -110,20 +110,20 @@ namespace EvnoTec.ZaldeLix.Customization
 
         internal static bool ParseKeyCode(string keys, ref uint modifierCode, ref uint keyCode)
         {
-            string[] strArray = keys.Split(new char[] { '+' });
-            AcceleratorKey num1 = AcceleratorKeyCombo.FindModifierKey(keys);
-            uint num2 = 0;
-            if (num1 == AcceleratorKey.CTRL || num1 == AcceleratorKey.CTRLALT || num1 == AcceleratorKey.SHIFTCTRL || num1 == AcceleratorKey.SHIFTCTRLALT)
-                num2 |= 131072U;
-            if (num1 == AcceleratorKey.ALT || num1 == AcceleratorKey.CTRLALT || num1 == AcceleratorKey.SHIFTALT || num1 == AcceleratorKey.SHIFTCTRLALT)
-                num2 |= 262144U;
-            if (num1 == AcceleratorKey.SHIFT || num1 == AcceleratorKey.SHIFTALT || num1 == AcceleratorKey.SHIFTCTRL || num1 == AcceleratorKey.SHIFTCTRLALT)
-                num2 |= 65536U;
-            modifierCode = num2;
-            string key = strArray[strArray.Length - 1].Trim();
-            uint num3 = KeyClassifier.ConvertOneKeyCode(key);
-            keyCode = num3;
-            return (int)num3 != 0;
+            string[] parts = keys.Split(new char[] { '+' });
+            AcceleratorKey modifierKey = AcceleratorKeyCombo.FindModifierKey(keys);
+            uint modifiers = 0;
+            if (modifierKey == AcceleratorKey.CTRL || modifierKey == AcceleratorKey.CTRLALT || modifierKey == AcceleratorKey.SHIFTCTRL || modifierKey == AcceleratorKey.SHIFTCTRLALT)
+                modifiers |= 131072U;
+            if (modifierKey == AcceleratorKey.ALT || modifierKey == AcceleratorKey.CTRLALT || modifierKey == AcceleratorKey.SHIFTALT || modifierKey == AcceleratorKey.SHIFTCTRLALT)
+                modifiers |= 262144U;
+            if (modifierKey == AcceleratorKey.SHIFT || modifierKey == AcceleratorKey.SHIFTALT || modifierKey == AcceleratorKey.SHIFTCTRL || modifierKey == AcceleratorKey.SHIFTCTRLALT)
+                modifiers |= 65536U;
+            modifierCode = modifiers;
+            string key = parts[parts.Length - 1].Trim();
+            uint code = KeyClassifier.ConvertOneKeyCode(key);
+            keyCode = code;
+            return (int)code != 0;
         }
 
         public override string ToString()
