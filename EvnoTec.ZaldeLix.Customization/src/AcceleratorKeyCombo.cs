@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using System.Xml.Serialization;
 
 namespace EvnoTec.ZaldeLix.Customization
@@ -114,11 +115,11 @@ namespace EvnoTec.ZaldeLix.Customization
             AcceleratorKey modifierKey = AcceleratorKeyCombo.FindModifierKey(keys);
             uint modifiers = 0;
             if (modifierKey == AcceleratorKey.CTRL || modifierKey == AcceleratorKey.CTRLALT || modifierKey == AcceleratorKey.SHIFTCTRL || modifierKey == AcceleratorKey.SHIFTCTRLALT)
-                modifiers |= 131072U;
+                modifiers |= (uint)Keys.Control;
             if (modifierKey == AcceleratorKey.ALT || modifierKey == AcceleratorKey.CTRLALT || modifierKey == AcceleratorKey.SHIFTALT || modifierKey == AcceleratorKey.SHIFTCTRLALT)
-                modifiers |= 262144U;
+                modifiers |= (uint)Keys.Alt;
             if (modifierKey == AcceleratorKey.SHIFT || modifierKey == AcceleratorKey.SHIFTALT || modifierKey == AcceleratorKey.SHIFTCTRL || modifierKey == AcceleratorKey.SHIFTCTRLALT)
-                modifiers |= 65536U;
+                modifiers |= (uint)Keys.Shift;
             modifierCode = modifiers;
             string key = parts[parts.Length - 1].Trim();
             uint code = KeyClassifier.ConvertOneKeyCode(key);
