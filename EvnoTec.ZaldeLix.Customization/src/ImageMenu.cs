@@ -110,26 +110,26 @@ namespace EvnoTec.ZaldeLix.Customization
 		public ImageMenu(MenuGroup parent)
 			: base(parent)
 		{
-			bool flag = false;
-			string text = null;
-			string @string = LocalDbCuiResources.GetString("CSTW_DefaultIMName");
-			long num = 1L;
-			while (!flag)
+			bool isTitleFree = false;
+			string newTitle = null;
+			string baseTitle = LocalDbCuiResources.GetString("CSTW_DefaultIMName");
+			long suffix = 1L;
+			while (!isTitleFree)
 			{
-				text = @string + num;
-				flag = true;
+				newTitle = baseTitle + suffix;
+				isTitleFree = true;
 				foreach (ImageMenu item in Parent.ImageMenus)
 				{
-					if (text != item.DialogTitle)
+					if (newTitle != item.DialogTitle)
 					{
 						continue;
 					}
-					flag = false;
+					isTitleFree = false;
 					break;
 				}
-				num++;
+				suffix++;
 			}
-			ConstructorGuts(text, null, null, -1);
+			ConstructorGuts(newTitle, null, null, -1);
 		}
 
 		public ImageMenu(MenuGroup parent, string dialogTitle)

@@ -72,12 +72,12 @@ namespace EvnoTec.ZaldeLix.Customization
 		public override CustomizationElement Clone(CustomizationElement source, CustomizationElement insertBefore, ref ContainerCloneAction action)
 		{
 			ImageMenu imageMenu = source as ImageMenu;
-			ImageMenu imageMenu2 = insertBefore as ImageMenu;
+			ImageMenu insertBeforeMenu = insertBefore as ImageMenu;
 			if (imageMenu == null)
 			{
 				throw new InvalidCastException("Invalid type.");
 			}
-			return Clone(imageMenu, imageMenu2, ref action);
+			return Clone(imageMenu, insertBeforeMenu, ref action);
 		}
 
 		public ImageMenu Clone(ImageMenu sourceImageMenu, ImageMenu insertBefore, ref ContainerCloneAction cAction)
@@ -87,22 +87,22 @@ namespace EvnoTec.ZaldeLix.Customization
 			{
 				index = IndexOf(insertBefore);
 			}
-			bool flag = true;
+			bool isTitleFree = true;
 			string dialogTitle = sourceImageMenu.DialogTitle;
 			foreach (object item in (IEnumerable)this)
 			{
 				if (dialogTitle == (item as ImageMenu)?.DialogTitle)
 				{
-					flag = false;
+					isTitleFree = false;
 					break;
 				}
 			}
-			string text = sourceImageMenu.DialogTitle;
+			string newTitle = sourceImageMenu.DialogTitle;
 			ImageMenu imageMenu = null;
-			if (flag)
+			if (isTitleFree)
 			{
 				imageMenu = new ImageMenu(sourceImageMenu, base.Owner, index);
-				imageMenu.DialogTitle = text;
+				imageMenu.DialogTitle = newTitle;
 			}
 			else
 			{
@@ -111,33 +111,33 @@ namespace EvnoTec.ZaldeLix.Customization
 				case ContainerCloneAction.Rename:
 				{
 					dialogTitle = LocalDbCuiResources.GetString("ID_MENU0048") + " " + dialogTitle;
-					long num = 1L;
-					while (!flag)
+					long suffix = 1L;
+					while (!isTitleFree)
 					{
-						text = dialogTitle + num;
-						flag = true;
-						foreach (object item2 in (IEnumerable)this)
+						newTitle = dialogTitle + suffix;
+						isTitleFree = true;
+						foreach (object item in (IEnumerable)this)
 						{
-							if (text == (item2 as ImageMenu)?.DialogTitle)
+							if (newTitle == (item as ImageMenu)?.DialogTitle)
 							{
-								flag = false;
+								isTitleFree = false;
 								break;
 							}
 						}
-						num++;
+						suffix++;
 					}
 					imageMenu = new ImageMenu(sourceImageMenu, base.Owner, index);
-					imageMenu.DialogTitle = text;
+					imageMenu.DialogTitle = newTitle;
 					break;
 				}
 				case ContainerCloneAction.Replace:
 				{
-					foreach (object item3 in (IEnumerable)this)
+					foreach (object item in (IEnumerable)this)
 					{
-						ImageMenu imageMenu2 = item3 as ImageMenu;
-						if (text == imageMenu2?.DialogTitle)
+						ImageMenu existing = item as ImageMenu;
+						if (newTitle == existing?.DialogTitle)
 						{
-							imageMenu = imageMenu2;
+							imageMenu = existing;
 							break;
 						}
 					}

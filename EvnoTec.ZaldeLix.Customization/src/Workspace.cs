@@ -387,17 +387,17 @@ namespace EvnoTec.ZaldeLix.Customization
             this.ConstructorGuts(this.Parent);
             if (parent?.Workspaces != null && parent.Workspaces.IndexOfWorkspaceName(name) >= 0)
             {
-                bool flag = false;
-                var num = 1;
+                bool isNameFree = false;
+                var suffix = 1;
                 var baseName = name;
-                while (!flag)
+                while (!isNameFree)
                 {
-                    name = baseName + num;
+                    name = baseName + suffix;
                     if (parent.Workspaces.IndexOfWorkspaceName(name) == -1)
                     {
-                        flag = true;
+                        isNameFree = true;
                     }
-                    num++;
+                    suffix++;
                 }
             }
             this.Name = name;
@@ -467,8 +467,8 @@ namespace EvnoTec.ZaldeLix.Customization
                 this.ValueForStatusBarToggle["mAppStatusBar"] = StatusBarToggle.on;
                 return;
             }
-            var num = this.ValueForStatusBarToggle["mAppStatusBar"] != default(StatusBarToggle) ? 1 : 0;
-            var applicationAndDrawingStatusBarsToggle = (ApplicationAndDrawingStatusBarsToggle)num;
+            var statusBarsValue = this.ValueForStatusBarToggle["mAppStatusBar"] != default(StatusBarToggle) ? 1 : 0;
+            var applicationAndDrawingStatusBarsToggle = (ApplicationAndDrawingStatusBarsToggle)statusBarsValue;
             if (applicationAndDrawingStatusBarsToggle == this.ValueForApplicationAndDrawingStatusBarsToggle["mStatusBars"])
             {
                 return;
