@@ -21,8 +21,8 @@ namespace EvnoTec.ZaldeLix.Customization
         {
             if (aliases == null || aliases.Count <= 0)
                 return;
-            foreach (string @string in aliases)
-                this.List.Add((object)@string);
+            foreach (string alias in aliases)
+                this.List.Add((object)alias);
         }
 
         internal AliasCollection(CustomizationElement owner, AliasCollection aliases)
@@ -53,11 +53,11 @@ namespace EvnoTec.ZaldeLix.Customization
         {
             if (alias == null || this.IndexOf(alias) >= 0)
                 return;
-            int index1 = this.IndexOf(insertBefore);
-            if (index1 == -1)
+            int insertIndex = this.IndexOf(insertBefore);
+            if (insertIndex == -1)
                 this.List.Add((object)alias);
             else
-                this.List.Insert(index1, (object)alias);
+                this.List.Insert(insertIndex, (object)alias);
         }
 
         public bool Contains(string alias) => this.IndexOf(alias) > -1;
@@ -68,8 +68,8 @@ namespace EvnoTec.ZaldeLix.Customization
                 return -1;
             for (int index = 0; index < this.List.Count; ++index)
             {
-                string a = this.List[index] as string;
-                if (Util.IsEqualNoCase(a, alias))
+                string existing = this.List[index] as string;
+                if (Util.IsEqualNoCase(existing, alias))
                     return index;
             }
             return -1;

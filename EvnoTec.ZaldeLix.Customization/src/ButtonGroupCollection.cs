@@ -106,9 +106,9 @@ namespace EvnoTec.ZaldeLix.Customization
             searchAlias = searchAlias.ToUpper();
             foreach (ButtonGroup buttonGroup in this.List)
             {
-                foreach (string str in buttonGroup.Aliases)
+                foreach (string alias in buttonGroup.Aliases)
                 {
-                    if (str?.ToUpper()?.CompareTo(searchAlias) == 0)
+                    if (alias?.ToUpper()?.CompareTo(searchAlias) == 0)
                         return buttonGroup;
                 }
             }
@@ -117,18 +117,18 @@ namespace EvnoTec.ZaldeLix.Customization
 
         public ButtonGroup GetGroupByNumber(int groupNumber)
         {
-            string str = this.Prefix.ToString();
+            string prefix = this.Prefix.ToString();
             foreach (ButtonGroup buttonGroup in this.List)
             {
                 if (buttonGroup?.Aliases != null)
                 {
                     foreach (string s in buttonGroup.Aliases)
                     {
-                        if (s.Contains(str))
+                        if (s.Contains(prefix))
                         {
                             try
                             {
-                                if (int.Parse(s.Substring(s.IndexOf(str) + str.Length)) == groupNumber)
+                                if (int.Parse(s.Substring(s.IndexOf(prefix) + prefix.Length)) == groupNumber)
                                     return buttonGroup;
                             }
                             catch (FormatException)
@@ -155,15 +155,15 @@ namespace EvnoTec.ZaldeLix.Customization
 
         public string NextAlias()
         {
-            int num = 1;
-            while (num < this.List.Count + 1)
+            int groupNumber = 1;
+            while (groupNumber < this.List.Count + 1)
             {
-                ButtonGroup groupByNumber = this.GetGroupByNumber(num);
+                ButtonGroup groupByNumber = this.GetGroupByNumber(groupNumber);
                 if (groupByNumber == null)
                     break;
-                ++num;
+                ++groupNumber;
             }
-            return this.PrefixStr + num.ToString();
+            return this.PrefixStr + groupNumber.ToString();
         }
     }
 }

@@ -126,12 +126,12 @@ namespace EvnoTec.ZaldeLix.Customization
 		{
 			if (!BlankLine)
 			{
-				string text = name;
+				string itemName = name;
 				if (name == null)
 				{
-					text = dbMenuMacro?.macro?.Name;
+					itemName = dbMenuMacro?.macro?.Name;
 				}
-				Name = text;
+				Name = itemName;
 			}
 			SlideName = slideName;
 			SlideLibrary = slideLibrary;

@@ -81,10 +81,10 @@ namespace EvnoTec.ZaldeLix.Customization
 			ImageMenuItem imageMenuItem = null;
 			if (insertBefore != null)
 			{
-				int num = IndexOf(insertBefore);
-				if (num != -1)
+				int insertIndex = IndexOf(insertBefore);
+				if (insertIndex != -1)
 				{
-					imageMenuItem = new ImageMenuItem(Owner, sourceMenuItem, num);
+					imageMenuItem = new ImageMenuItem(Owner, sourceMenuItem, insertIndex);
 				}
 			}
 			else

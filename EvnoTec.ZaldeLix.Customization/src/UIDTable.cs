@@ -29,10 +29,10 @@ namespace EvnoTec.ZaldeLix.Customization
 
         private string GenerateNewID(Hashtable idTable, string prefix, object item)
         {
-            string text = null;
+            string newId = null;
             do
             {
-                text = string.Format("{0}_{1}{2}_{3}",
+                newId = string.Format("{0}_{1}{2}_{3}",
                     new object[]
                     {
                         prefix,
@@ -41,9 +41,9 @@ namespace EvnoTec.ZaldeLix.Customization
                         Guid.NewGuid().ToString().Substring(0, 5).ToUpper()
                     });
             }
-            while (idTable.ContainsKey(text));
-            idTable.Add(text, item);
-            return text;
+            while (idTable.ContainsKey(newId));
+            idTable.Add(newId, item);
+            return newId;
         }
 
         public string IssueUID(string uid, string prefix, CustomizationElement element)

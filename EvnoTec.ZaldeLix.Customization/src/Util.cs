@@ -154,8 +154,8 @@ namespace EvnoTec.ZaldeLix.Customization
                     var extension = Path.GetExtension(s);
                     if (extension != null)
                     {
-                        string text = extension.ToLower();
-                        if (text == ".bmp" || text == ".rle" || text == ".dib")
+                        string lowerExtension = extension.ToLower();
+                        if (lowerExtension == ".bmp" || lowerExtension == ".rle" || lowerExtension == ".dib")
                         {
                             return true;
                         }
@@ -175,10 +175,10 @@ namespace EvnoTec.ZaldeLix.Customization
             {
                 return s;
             }
-            string text = s;
-            text = text.Replace("\\r", " ");
-            text = text.Replace("\\n", " ");
-            return text.Replace("\r", " ");
+            string result = s;
+            result = result.Replace("\\r", " ");
+            result = result.Replace("\\n", " ");
+            return result.Replace("\r", " ");
         }
 
         public string GetURIImageFileName(string imageFileName, string cuixTempPath)
@@ -208,10 +208,10 @@ namespace EvnoTec.ZaldeLix.Customization
             {
                 return imageFileName;
             }
-            string text = cuixTempPath + "\\";
-            string text2 = text + imageFileName;
+            string tempFolder = cuixTempPath + "\\";
+            string tempImagePath = tempFolder + imageFileName;
             string result = imageFileName;
-            if (!File.Exists(text2))
+            if (!File.Exists(tempImagePath))
             {
                 try
                 {

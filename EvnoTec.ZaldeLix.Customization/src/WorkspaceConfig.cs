@@ -95,11 +95,11 @@ namespace EvnoTec.ZaldeLix.Customization
 		}
 		#endregion
 
-		public int Compare(Object obj1, Object obj2)
+		public int Compare(Object x, Object y)
 		{
-			WorkspaceConfig wconfigObj = (WorkspaceConfig)obj1;
-			WorkspaceConfig wconfigObj2 = (WorkspaceConfig)obj2;
-			Object obj = wconfigObj?.Name.CompareTo(wconfigObj2?.Name);
+			WorkspaceConfig xConfig = (WorkspaceConfig)x;
+			WorkspaceConfig yConfig = (WorkspaceConfig)y;
+			Object obj = xConfig?.Name.CompareTo(yConfig?.Name);
 			if (obj != null)
 				return Convert.ToInt32(obj);
 			else
