@@ -10,23 +10,23 @@ namespace EvnoTec.ZaldeLix.Customization
         public MenuAccelerator this[int index]
         {
             get => (MenuAccelerator)this.List[index];
-            set => this.List[index] = (object)value;
+            set => this.List[index] = value;
         }
 
-        public void Add(MenuAccelerator menuAccelerator) => this.List.Add((object)menuAccelerator);
-        public bool Contains(MenuAccelerator value) => this.List.Contains((object)value);
-        public void Insert(int index, MenuAccelerator value) => this.List.Insert(index, (object)value);
-        public int IndexOf(MenuAccelerator value) => this.List.IndexOf((object)value);
+        public void Add(MenuAccelerator menuAccelerator) => this.List.Add(menuAccelerator);
+        public bool Contains(MenuAccelerator value) => this.List.Contains(value);
+        public void Insert(int index, MenuAccelerator value) => this.List.Insert(index, value);
+        public int IndexOf(MenuAccelerator value) => this.List.IndexOf(value);
         public void Remove(int index) => this.List.RemoveAt(index);
 
         public void Remove(MenuAccelerator element)
         {
-            if (!this.List.Contains((object)element))
+            if (!this.List.Contains(element))
                 return;
-            this.List.Remove((object)element);
+            this.List.Remove(element);
         }
 
-        public void CopyTo(MenuAccelerator[] array, int index) => this.List.CopyTo((System.Array)array, index);
+        public void CopyTo(MenuAccelerator[] array, int index) => this.List.CopyTo(array, index);
 
         protected override void OnValidate(object value)
         {

@@ -8,7 +8,7 @@ namespace EvnoTec.ZaldeLix.Customization
         public string this[int index]
         {
             get => (string)this.List[index];
-            set => this.List[index] = (object)value;
+            set => this.List[index] = value;
         }
 
         internal AliasCollection(CustomizationElement owner)
@@ -22,7 +22,7 @@ namespace EvnoTec.ZaldeLix.Customization
             if (aliases == null || aliases.Count <= 0)
                 return;
             foreach (string alias in aliases)
-                this.List.Add((object)alias);
+                this.List.Add(alias);
         }
 
         internal AliasCollection(CustomizationElement owner, AliasCollection aliases)
@@ -31,7 +31,7 @@ namespace EvnoTec.ZaldeLix.Customization
             if (aliases == null || aliases.Count <= 0)
                 return;
             foreach (string alias in aliases)
-                this.List.Add((object)alias);
+                this.List.Add(alias);
         }
 
         protected override void OnValidate(object value)
@@ -45,8 +45,8 @@ namespace EvnoTec.ZaldeLix.Customization
         {
             if (!CustomizationSection.IsParsing && this.Contains(alias))
                 return;
-            this.OnInsert(this.List.Count, (object)alias);
-            this.List.Add((object)alias);
+            this.OnInsert(this.List.Count, alias);
+            this.List.Add(alias);
         }
 
         public void Add(string alias, string insertBefore)
@@ -55,9 +55,9 @@ namespace EvnoTec.ZaldeLix.Customization
                 return;
             int insertIndex = this.IndexOf(insertBefore);
             if (insertIndex == -1)
-                this.List.Add((object)alias);
+                this.List.Add(alias);
             else
-                this.List.Insert(insertIndex, (object)alias);
+                this.List.Insert(insertIndex, alias);
         }
 
         public bool Contains(string alias) => this.IndexOf(alias) > -1;
@@ -82,7 +82,7 @@ namespace EvnoTec.ZaldeLix.Customization
                 if (Util.IsEqualNoCase(strB, alias))
                     return;
             }
-            this.List.Insert(index, (object)alias);
+            this.List.Insert(index, alias);
         }
 
         public void Remove(int index) => this.List.RemoveAt(index);
@@ -95,14 +95,14 @@ namespace EvnoTec.ZaldeLix.Customization
             this.List.RemoveAt(index);
         }
 
-        public void CopyTo(string[] array, int index) => this.List.CopyTo((System.Array)array, index);
+        public void CopyTo(string[] array, int index) => this.List.CopyTo(array, index);
 
         public void Replace(string newAlias, string oldAlias)
         {
             int index = this.IndexOf(oldAlias);
             if (index < 0)
                 return;
-            this.List[index] = (object)newAlias;
+            this.List[index] = newAlias;
         }
     }
 }

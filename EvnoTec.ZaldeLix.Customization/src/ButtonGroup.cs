@@ -148,7 +148,7 @@ namespace EvnoTec.ZaldeLix.Customization
         public override void FillPropertyBag(IPropertyBag propBag)
         {
             string description = LocalDbCuiResources.GetString("ZcUd_ButtonGroup_PropAlias_Description");
-            propBag.AddProperty((object)this, "Aliases", LocalDbCuiResources.GetString("ZcUd_PropAlias_DisplayName"), this.CustomizationSection.ReadOnly ? typeof(string) : typeof(string[]), Util.PROP_CAT_Advanced, description, (object)this.Aliases, "EvnoTec.ZaldeLix.Customization.AliasEditor", PropertyConverters.StringCollectionConverter);
+            propBag.AddProperty(this, "Aliases", LocalDbCuiResources.GetString("ZcUd_PropAlias_DisplayName"), this.CustomizationSection.ReadOnly ? typeof(string) : typeof(string[]), Util.PROP_CAT_Advanced, description, this.Aliases, "EvnoTec.ZaldeLix.Customization.AliasEditor", PropertyConverters.StringCollectionConverter);
             this.addInternalUseProperties(propBag);
         }
 

@@ -24,7 +24,7 @@ namespace EvnoTec.ZaldeLix.Customization
                     case BUTTONPREFIX.AUX:
                         return "ALTERNATE AUX";
                     default:
-                        return (string)null;
+                        return null;
                 }
             }
         }
@@ -32,7 +32,7 @@ namespace EvnoTec.ZaldeLix.Customization
         public ButtonGroup this[int index]
         {
             get => (ButtonGroup)this.List[index];
-            set => this.List[index] = (object)value;
+            set => this.List[index] = value;
         }
 
         internal ButtonGroupCollection()
@@ -50,29 +50,29 @@ namespace EvnoTec.ZaldeLix.Customization
         {
             base.PostProcessCollection(owner);
             foreach (ButtonGroup buttonGroup in this.List)
-                buttonGroup.PostProcess((ElementBase)owner);
+                buttonGroup.PostProcess(owner);
         }
 
         public void Add(ButtonGroup buttonGroup)
         {
             if (!CustomizationSection.IsParsing && this.Contains(buttonGroup))
                 return;
-            this.List.Add((object)buttonGroup);
+            this.List.Add(buttonGroup);
         }
 
-        public bool Contains(ButtonGroup value) => this.List.Contains((object)value);
-        public void Insert(int index, ButtonGroup value) => this.List.Insert(index, (object)value);
-        public int IndexOf(ButtonGroup value) => this.List.IndexOf((object)value);
+        public bool Contains(ButtonGroup value) => this.List.Contains(value);
+        public void Insert(int index, ButtonGroup value) => this.List.Insert(index, value);
+        public int IndexOf(ButtonGroup value) => this.List.IndexOf(value);
         public void Remove(int index) => this.List.RemoveAt(index);
 
         public void Remove(ButtonGroup element)
         {
-            if (!this.List.Contains((object)element))
+            if (!this.List.Contains(element))
                 return;
-            this.List.Remove((object)element);
+            this.List.Remove(element);
         }
 
-        public void CopyTo(ButtonGroup[] array, int index) => this.List.CopyTo((Array)array, index);
+        public void CopyTo(ButtonGroup[] array, int index) => this.List.CopyTo(array, index);
 
         public override CustomizationElement Clone(
           CustomizationElement source,
@@ -81,7 +81,7 @@ namespace EvnoTec.ZaldeLix.Customization
         {
             if (!(source is ButtonGroup))
                 throw new InvalidCastException("Invalid type.");
-            return (CustomizationElement)this.Clone((ButtonGroup)source, insertBefore as ButtonGroup, ref action, this.Prefix);
+            return this.Clone((ButtonGroup)source, insertBefore as ButtonGroup, ref action, this.Prefix);
         }
 
         public ButtonGroup Clone(
@@ -143,12 +143,12 @@ namespace EvnoTec.ZaldeLix.Customization
 
         public ArrayList GetCustomGroups()
         {
-            ArrayList arrayList = new ArrayList((ICollection)this.List);
+            ArrayList arrayList = new ArrayList(this.List);
             for (int groupNumber = 1; groupNumber < 5; ++groupNumber)
             {
                 ButtonGroup groupByNumber = this.GetGroupByNumber(groupNumber);
                 if (groupByNumber != null)
-                    arrayList.Remove((object)groupByNumber);
+                    arrayList.Remove(groupByNumber);
             }
             return arrayList;
         }

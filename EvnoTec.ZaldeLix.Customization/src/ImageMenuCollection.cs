@@ -25,7 +25,7 @@ namespace EvnoTec.ZaldeLix.Customization
 		internal override void PostProcessCollection(MenuGroup owner)
 		{
 			base.PostProcessCollection(owner);
-			foreach (ImageMenu item in (IEnumerable)base.List)
+			foreach (ImageMenu item in base.List)
 			{
 				item.PostProcess(owner);
 			}
@@ -89,7 +89,7 @@ namespace EvnoTec.ZaldeLix.Customization
 			}
 			bool isTitleFree = true;
 			string dialogTitle = sourceImageMenu.DialogTitle;
-			foreach (object item in (IEnumerable)this)
+			foreach (object item in this)
 			{
 				if (dialogTitle == (item as ImageMenu)?.DialogTitle)
 				{
@@ -116,7 +116,7 @@ namespace EvnoTec.ZaldeLix.Customization
 					{
 						newTitle = dialogTitle + suffix;
 						isTitleFree = true;
-						foreach (object item in (IEnumerable)this)
+						foreach (object item in this)
 						{
 							if (newTitle == (item as ImageMenu)?.DialogTitle)
 							{
@@ -132,7 +132,7 @@ namespace EvnoTec.ZaldeLix.Customization
 				}
 				case ContainerCloneAction.Replace:
 				{
-					foreach (object item in (IEnumerable)this)
+					foreach (object item in this)
 					{
 						ImageMenu existing = item as ImageMenu;
 						if (newTitle == existing?.DialogTitle)

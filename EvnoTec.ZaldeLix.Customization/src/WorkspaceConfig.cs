@@ -44,11 +44,11 @@ namespace EvnoTec.ZaldeLix.Customization
 		{
 			get
 			{
-				return (bool)ValueForBoolean["mWorkspaceConfigDisplay"];
+				return ValueForBoolean["mWorkspaceConfigDisplay"];
 			}
 			set
 			{
-				if (((bool)ValueForBoolean["mWorkspaceConfigDisplay"]) == value)
+				if (ValueForBoolean["mWorkspaceConfigDisplay"] == value)
 					return;
 
 				ValueForBoolean["mWorkspaceConfigDisplay"] = value;
@@ -62,11 +62,11 @@ namespace EvnoTec.ZaldeLix.Customization
 		{
 			get
 			{
-				return (bool)ValueForBoolean["mMyWorkspace"];
+				return ValueForBoolean["mMyWorkspace"];
 			}
 			set
 			{
-				if (((bool)ValueForBoolean["mMyWorkspace"]) == value)
+				if (ValueForBoolean["mMyWorkspace"] == value)
 					return;
 
 				ValueForBoolean["mMyWorkspace"] = value;
