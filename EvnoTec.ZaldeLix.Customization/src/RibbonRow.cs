@@ -77,7 +77,15 @@ namespace EvnoTec.ZaldeLix.Customization
 			}
 
 			CopyProperties(dbItem);
-			foreach (RibbonItem item in dbRibbonRow.Items)
+			CopyItems(dbRibbonRow);
+		}
+
+		/// <summary>
+		/// Adds a copy of each of the source's child items to this RibbonRow's items.
+		/// </summary>
+		private void CopyItems(RibbonRow source)
+		{
+			foreach (RibbonItem item in source.Items)
 			{
 				RibbonItem newItem = Activator.CreateInstance(item.GetType(), true) as RibbonItem;
 				if (newItem != null)
@@ -144,19 +152,7 @@ namespace EvnoTec.ZaldeLix.Customization
 
 			CopyProperties(dbRibbonRow);
 			Items.Clear();
-			foreach (RibbonItem item in dbRibbonRow.Items)
-			{
-				RibbonItem newItem = Activator.CreateInstance(item.GetType(), true) as RibbonItem;
-				if (newItem != null)
-				{
-					if (Parent != null)
-					{
-						newItem.Parent = this;
-					}
-					newItem.CopyFrom(item);
-					Items.Add(newItem);
-				}
-			}
+			CopyItems(dbRibbonRow);
 		}
 	}
 }

@@ -305,19 +305,7 @@ namespace EvnoTec.ZaldeLix.Customization
 
 			CopyProperties(dbRibbonSplitButton);
 			Items.Clear();
-			foreach (RibbonItem item in dbRibbonSplitButton.Items)
-			{
-				RibbonItem newItem = Activator.CreateInstance(item.GetType(), true) as RibbonItem;
-				if (newItem != null)
-				{
-					if (this.Parent != null)
-					{
-						newItem.Parent = this;
-					}
-					newItem.CopyFrom(item);
-					Items.Add(newItem);
-				}
-			}
+			CopyItems(dbRibbonSplitButton);
 		}
 
 		/// <summary>
@@ -374,7 +362,16 @@ namespace EvnoTec.ZaldeLix.Customization
 			}
 
 			CopyProperties(dbItem);
-			foreach (RibbonItem item in dbRibbonSplitButton.Items)
+			CopyItems(dbRibbonSplitButton);
+
+		}
+
+		/// <summary>
+		/// Adds a copy of each of the source's child items to this RibbonSplitButton's items.
+		/// </summary>
+		private void CopyItems(RibbonSplitButton source)
+		{
+			foreach (RibbonItem item in source.Items)
 			{
 				RibbonItem newItem = Activator.CreateInstance(item.GetType(), true) as RibbonItem;
 				if (newItem != null)
@@ -387,7 +384,6 @@ namespace EvnoTec.ZaldeLix.Customization
 					Items.Add(newItem);
 				}
 			}
-
 		}
 
 		/// <summary>
