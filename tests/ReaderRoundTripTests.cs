@@ -61,6 +61,7 @@ namespace EvnoTec.Tests
             Assert.Equal(("H", DefaultDisplay.DoNotAddToWorkspace, TabWorkspaceBehavior.MergeTabOnly, ContextualTabDisplayType.FullWithoutFocus), (tab2.KeyTip, tab2.DefaultDisplay, tab2.WorkspaceBehavior, tab2.DisplayType));
             RibbonPanelSourceReference ref2 = tab2.Items[0];
             Assert.Equal(RibbonPanelResizeStyle.CollapseLast, ref2.ResizeStyle);
+            Assert.Equal("IDS_CollapseLast", new EnumDescConverter(typeof(RibbonPanelResizeStyle)).ConvertToString(ref2.ResizeStyle));
             RibbonPanelSource panel2 = root2.FindPanel(ref2.PanelId);
             Assert.Equal("OPTIONS", panel2.DialogBoxLauncher.CommandID);
             Assert.IsType<RibbonPanelBreak>(panel2.Items[1]);

@@ -8,13 +8,13 @@ namespace EvnoTec.ZaldeLix.Customization
     [XmlTypeAttribute(AnonymousType = true)]
     public enum RibbonPanelResizeStyle
     {
-        [DescriptionAttribute("IDS_CollapseLast")]
+        [DescriptionAttribute("IDS_Default")]
         Default = 0,
 
-        [DescriptionAttribute("IDS_Default")]
+        [DescriptionAttribute("IDS_NoCollapse")]
         NoCollapse = 1,
 
-        [DescriptionAttribute("IDS_NoCollapse")]
+        [DescriptionAttribute("IDS_CollapseLast")]
         CollapseLast = 2,
     }
 }
